@@ -658,7 +658,7 @@ namespace SmileBook
         private void RichTextContextMenuStrip_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // Editing is offered only inside a tab page whose document has ProtectedType None.
-            if (this.Parent != null && this.Parent.Name.IndexOf("TabPage") == 0 && Kernel.Documents[this.Parent.Name.Substring(7)].ProtectedType == Documents.ProtectedTypeEnum.None)
+            if (this.Parent != null && this.Parent.Name.IndexOf("TabPage") == 0 && Kernel.Documents[this.Parent.Name.Substring(7)].ProtectedType == ProtectedType.None)
             {
                 编辑ToolStripMenuItem.Visible = true;
             }

@@ -7,24 +7,6 @@ using System.Drawing.Imaging;
 
 namespace SmileBook
 {
-	/// <summary>
-	/// 文档类型
-	/// </summary>
-	enum DocumentType
-	{
-		None,
-		EnglishTextBox,
-		TextBox,
-		CodeTextBox,
-		RichTextBox,
-		WebBrowser,
-		Mail,
-		Picture,
-		Audio,
-		Book,
-		Folder
-	}
-
 	class Document
     {
         #region 数据成员

@@ -629,7 +629,7 @@ namespace SmileBook
 
         private void RichTextContextMenuStrip_Opening_1(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (this.Parent != null && this.Parent.Name.IndexOf("TabPage") == 0 && Kernel.Documents[this.Parent.Name.Substring(7)].ProtectedType == DocumentProtect.Unprotected)
+            if (this.Parent != null && this.Parent.Name.IndexOf("TabPage") == 0 && Kernel.Documents[this.Parent.Name.Substring(7)].ProtectedType == ProtectedType.None)
             {
                 编辑ToolStripMenuItem.Visible = true;
             }

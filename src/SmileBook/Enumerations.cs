@@ -34,16 +34,6 @@ namespace SmileBook
     }
 
     /// <summary>
-    /// 页面的类型。
-    /// </summary>
-    public enum PageType
-    {
-        Document = 0,
-        Internet = 1,
-        SearchDatabaseResult = 2
-    }
-
-    /// <summary>
     /// 节点内容的保护方式。
     /// </summary>
     public enum ProtectedType

@@ -598,7 +598,7 @@ namespace SmileBook
         /// <param name="e"></param>
         private void 加密ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (Kernel.Documents[smileTreeView1.SelectedNode.Name].ProtectedType == ProtectedType.NoProtect)// 不处于加密状态
+            if (Kernel.Documents[smileTreeView1.SelectedNode.Name].ProtectedType == ProtectedType.None)// 不处于加密状态
             {
                 Encryption en = new Encryption(smileTreeView1.SelectedNode);
                 if (en.ShowDialog(this) == DialogResult.OK)//加入保护
