@@ -478,12 +478,14 @@ namespace SmileBook
             this.关于ToolStripMenuItem.Name = "关于ToolStripMenuItem";
             this.关于ToolStripMenuItem.Size = new System.Drawing.Size(94, 22);
             this.关于ToolStripMenuItem.Text = "关于";
+            this.关于ToolStripMenuItem.Click += new System.EventHandler(this.关于SmileBookToolStripMenuItem_Click);
             // 
             // MainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.ClientSize = new System.Drawing.Size(596, 461);
             this.Controls.Add(this.splitContainer1);
+            this.ContextMenuStrip = this.configureContextMenuStrip;
             this.Name = "MainForm";
             this.ShowIcon = false;
             this.Text = "SmileBook";
