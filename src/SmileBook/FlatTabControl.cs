@@ -68,7 +68,7 @@ namespace SmileBook
             set
             {
                 _showCloseButton = value;
-                Padding = new Point(value ? 14 : 6, 3);
+                Padding = new Point(value ? 16 : 6, 3);
                 Invalidate();
             }
         }
@@ -95,7 +95,7 @@ namespace SmileBook
         private Rectangle GetCloseRect(int index)
         {
             Rectangle tab = GetTabRect(index);
-            return new Rectangle(tab.Right - 14, tab.Y + (tab.Height - 9) / 2, 9, 9);
+            return new Rectangle(tab.Right - 13, tab.Y + (tab.Height - 7) / 2, 7, 7);
         }
 
         private int CloseMarkAt(Point p)
@@ -183,7 +183,7 @@ namespace SmileBook
             g.DrawLine(border, tab.Left, tab.Top, tab.Right - 1, tab.Top);
             g.DrawLine(border, tab.Right - 1, tab.Top, tab.Right - 1, tab.Bottom);
 
-            Rectangle textRect = new Rectangle(tab.X + 3, tab.Y, tab.Width - 6 - (_showCloseButton ? 12 : 0), tab.Height);
+            Rectangle textRect = new Rectangle(tab.X + 3, tab.Y, tab.Width - 6 - (_showCloseButton ? 14 : 0), tab.Height);
             bool different = selected && _selectedItemIsDifferent;
             using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap))
             using (SolidBrush text = new SolidBrush(different ? _selectedColor : _tabForeColor))
@@ -197,7 +197,7 @@ namespace SmileBook
             if (_showCloseButton)
             {
                 Rectangle close = GetCloseRect(index);
-                using (Pen pen = new Pen(index == _hotClose ? CloseHotColor : _tabForeColor, 1.6f))
+                using (Pen pen = new Pen(index == _hotClose ? CloseHotColor : _tabForeColor, 1.4f))
                 {
                     g.DrawLine(pen, close.Left, close.Top, close.Right, close.Bottom);
                     g.DrawLine(pen, close.Left, close.Bottom, close.Right, close.Top);
