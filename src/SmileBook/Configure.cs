@@ -11,9 +11,29 @@ namespace SmileBook
         private TabPage tabPage1;
         private CheckBox runWithComputerCheckBox;
 
+        private const string RunKeyPath = @"Software\Microsoft\Windows\CurrentVersion\Run";
+
         public Configure()
         {
             InitializeComponent();
+            // The box shows whether the program is registered to start with the computer; it is
+            // joined to its handler only afterwards, so opening the dialog writes nothing.
+            using (RegistryKey runKey = Registry.CurrentUser.OpenSubKey(RunKeyPath))
+            {
+                runWithComputerCheckBox.Checked = runKey != null && runKey.GetValue("SmileBook") != null;
+            }
+            runWithComputerCheckBox.CheckedChanged += new System.EventHandler(runWithComputerCheckBox_CheckedChanged);
+        }
+
+        private void runWithComputerCheckBox_CheckedChanged(object sender, System.EventArgs e)
+        {
+            using (RegistryKey runKey = Registry.CurrentUser.CreateSubKey(RunKeyPath))
+            {
+                if (runWithComputerCheckBox.Checked)
+                    runKey.SetValue("SmileBook", Application.ExecutablePath);
+                else
+                    runKey.DeleteValue("SmileBook", false);
+            }
         }
 
         /// <summary>
