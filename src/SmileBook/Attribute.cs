@@ -37,6 +37,7 @@ namespace SmileBook
             this.propertyGrid1.Name = "propertyGrid1";
             this.propertyGrid1.Size = new Size(0x14f, 0x120);
             this.propertyGrid1.TabIndex = 0;
+            this.propertyGrid1.PropertySort = PropertySort.Categorized;
             this.propertyGrid1.ToolbarVisible = false;
             this.panel1.BackColor = Color.WhiteSmoke;
             this.panel1.Controls.Add(this.propertyGrid1);
