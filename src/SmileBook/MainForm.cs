@@ -345,9 +345,10 @@ namespace SmileBook
                     else if (rs == DialogResult.Cancel)
                     {
 
-                        // Cancel only sets e.Cancel. The decision for the other edited documents
-                        // is still asked.
+                        // Cancel keeps the program open and working: nothing more is asked and
+                        // the database and the temporary folder stay.
                         e.Cancel = true;
+                        return;
                     }
                 }
             }

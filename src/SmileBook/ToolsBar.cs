@@ -613,7 +613,7 @@ namespace SmileBook
                     // the milliseconds change between tries.
                     do
                     {
-                        path = Application.StartupPath + @"\AppData\Temp\copyScreen_" + DateTime.Now.ToString("yyyyMMddhhmmssfff") + ".jpeg";
+                        path = Path.Combine(Application.StartupPath, "AppData", "Temp", "copyScreen_" + DateTime.Now.ToString("yyyyMMddhhmmssfff") + ".jpeg");
                         if (!Directory.Exists(Application.StartupPath + @"\AppData\Temp"))
                         {
                             Directory.CreateDirectory(Application.StartupPath + @"\AppData\Temp");
@@ -637,7 +637,7 @@ namespace SmileBook
                     string str2;
                     do
                     {
-                        str2 = Application.StartupPath + @"\AppData\Temp\copyScreen_" + DateTime.Now.ToString("yyyyMMddhhmmssfff") + ".jpeg";
+                        str2 = Path.Combine(Application.StartupPath, "AppData", "Temp", "copyScreen_" + DateTime.Now.ToString("yyyyMMddhhmmssfff") + ".jpeg");
                         if (!Directory.Exists(Application.StartupPath + @"\AppData\Temp"))
                         {
                             Directory.CreateDirectory(Application.StartupPath + @"\AppData\Temp");

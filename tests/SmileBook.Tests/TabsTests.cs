@@ -1,0 +1,361 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SmileBook;
+using Xunit;
+
+namespace SmileBook.Tests
+{
+    /// <summary>
+    /// The tabs of MainForm (MutiWebbrowser), their editors, the formatting toolbar and closing
+    /// with edited documents, driven as a user would: clicks in the tree and on menu items.
+    /// </summary>
+    public class TabsTests : IDisposable
+    {
+        private static int seq;
+        private readonly MainForm form;
+        private readonly System.Collections.Generic.List<Timer> timers = new System.Collections.Generic.List<Timer>();
+
+        public TabsTests()
+        {
+            form = new MainForm();
+            form.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            timers.ForEach(t => t.Stop());
+            for (int i = 0; i < Kernel.Documents.Count; i++)
+                Kernel.Documents[i].IsOpen = false;
+            form.Dispose();
+        }
+
+        // ---- helpers ----
+
+        private static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        private static void Call(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        /// <summary>A stored document with its node in the tree.</summary>
+        private TreeNode NewNode(DocumentType type, string content)
+        {
+            string name = "tabs" + DateTime.Now.ToString("HHmmssfff") + (++seq);
+            Document doc = new Document(name, "文档" + seq, type, content, -1, "");
+            Kernel.Documents.Add(doc);
+            TreeNode node = new TreeNode(doc.Text);
+            node.Name = name;
+            node.ImageIndex = doc.IconId;
+            Get<SmileTreeView>(form, "smileTreeView1").Nodes.Add(node);
+            return node;
+        }
+
+        private void Click(TreeNode node)
+        {
+            Call(form, "smileTreeView1_NodeMouseClick", Get<SmileTreeView>(form, "smileTreeView1"), new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+            Application.DoEvents();
+        }
+
+        /// <summary>Opens the editor's own context menu and clicks its edit/save item.</summary>
+        private void EditOrSave()
+        {
+            Control editor = form.mutiWebbrowser1.SelectedControl;
+            ContextMenuStrip menu = editor is CodeRichTextBox || editor is EnglishRichTextBox
+                ? Get<RichTextBox>(editor, "richTextBox1").ContextMenuStrip : editor.ContextMenuStrip;
+            Call(menu, "OnOpening", new System.ComponentModel.CancelEventArgs());
+            menu.Items.Cast<ToolStripItem>().First(i => i.Name.StartsWith("编辑")).PerformClick();
+            Application.DoEvents();
+        }
+
+        private static RichTextBox Inner(Control editor)
+        {
+            return editor is RichTextBox ? (RichTextBox)editor : Get<RichTextBox>(editor, "richTextBox1");
+        }
+
+        private static string PlainText(string rtf)
+        {
+            using (RichTextBox box = new RichTextBox())
+            {
+                box.Rtf = rtf;
+                return box.Text;
+            }
+        }
+
+        /// <summary>Answers the message boxes (Mono shows them as modal forms) in turn.</summary>
+        private Func<int> Answer(params DialogResult[] results)
+        {
+            int answered = 0;
+            Timer timer = new Timer { Interval = 200 };
+            timers.Add(timer);
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (box == null)
+                    return;
+                box.DialogResult = results[answered];
+                if (++answered == results.Length)
+                    timer.Stop();
+            };
+            timer.Start();
+            return () => answered;
+        }
+
+        // ---- jobs ----
+
+        [Fact]
+        public void EachKindOpensOnceByClickAndClosingRestoresIconAndCalendar()
+        {
+            var kinds = new[] {
+                Tuple.Create(DocumentType.TextBox, typeof(TextBox)), Tuple.Create(DocumentType.CodeTextBox, typeof(CodeRichTextBox)),
+                Tuple.Create(DocumentType.EnglishTextBox, typeof(EnglishRichTextBox)), Tuple.Create(DocumentType.RichTextBox, typeof(RichTextBox)),
+                Tuple.Create(DocumentType.WebBrowser, typeof(WebBrowser)), Tuple.Create(DocumentType.Mail, typeof(WebBrowser)) };
+            MutiWebbrowser tabs = form.mutiWebbrowser1;
+            foreach (var kind in kinds)
+            {
+                TreeNode node = NewNode(kind.Item1, "");
+                Click(node);
+                Click(node);
+                Assert.Equal(1, tabs.flatTabControl1.TabPages.Cast<TabPage>().Count(p => p.Name == "TabPage" + node.Name));
+                Assert.Equal("TabPage" + node.Name, tabs.SelectedTabPage.Name);
+                Assert.IsType(kind.Item2, tabs.SelectedControl);
+                Assert.Equal(9, node.ImageIndex);
+                Assert.True(Kernel.Documents[node.Name].IsOpen);
+                Assert.False(Get<SmileCalendar>(form, "smileCalendar1").Visible);
+
+                tabs.RemoveTabPage("TabPage" + node.Name);
+                Application.DoEvents();
+                Assert.Equal(Kernel.Documents[node.Name].IconId, node.ImageIndex);
+                Assert.False(Kernel.Documents[node.Name].IsOpen);
+                Assert.Equal(0, tabs.TabPagesCount);
+                Assert.True(Get<SmileCalendar>(form, "smileCalendar1").Visible);
+            }
+        }
+
+        [Theory]
+        [InlineData(DocumentType.TextBox)]
+        [InlineData(DocumentType.CodeTextBox)]
+        [InlineData(DocumentType.EnglishTextBox)]
+        [InlineData(DocumentType.RichTextBox)]
+        public void EditedDocumentIsSavedAndReopensWithItsText(DocumentType type)
+        {
+            TreeNode node = NewNode(type, "");
+            Click(node);
+            EditOrSave();
+            Assert.True(Kernel.Documents[node.Name].IsEdit);
+            Control editor = form.mutiWebbrowser1.SelectedControl;
+            if (editor is TextBox)
+                editor.Text = "saved text";
+            else
+                Inner(editor).Text = "saved text";
+            EditOrSave();
+            Assert.False(Kernel.Documents[node.Name].IsEdit);
+
+            // After a restart the document is read from the database again.
+            string stored = new Document(node.Name).DocumentText;
+            Assert.Equal("saved text", type == DocumentType.TextBox ? stored : PlainText(stored).TrimEnd('\n'));
+
+            form.mutiWebbrowser1.RemoveTabPage("TabPage" + node.Name);
+            Click(node);
+            string shown = form.mutiWebbrowser1.SelectedControl is TextBox ? form.mutiWebbrowser1.SelectedControl.Text : Inner(form.mutiWebbrowser1.SelectedControl).Text;
+            Assert.Equal("saved text", shown.TrimEnd('\n'));
+        }
+
+        [Fact]
+        public void CodeDocumentNumbersItsLines()
+        {
+            Click(NewNode(DocumentType.CodeTextBox, "a\nb\nc"));
+            string numbers = Get<Label>(form.mutiWebbrowser1.SelectedControl, "lbNumber").Text;
+            Assert.Equal(new[] { "1", "2", "3" }, numbers.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Take(3));
+        }
+
+        [Fact]
+        public void HighlightMenuColoursCSharpKeywords()
+        {
+            Click(NewNode(DocumentType.CodeTextBox, "x public class A { }"));
+            CodeRichTextBox code = (CodeRichTextBox)form.mutiWebbrowser1.SelectedControl;
+            Get<ToolStripMenuItem>(code, "cToolStripMenuItem").PerformClick();
+            RichTextBox box = Inner(code);
+            box.Select(2, 6);
+            Assert.Equal(Color.Blue.ToArgb(), box.SelectionColor.ToArgb());
+            box.Select(16, 1);
+            Assert.NotEqual(Color.Blue.ToArgb(), box.SelectionColor.ToArgb());
+        }
+
+        [Fact]
+        public void EnglishDocumentSuggestsDictionaryWords()
+        {
+            Click(NewNode(DocumentType.EnglishTextBox, ""));
+            EditOrSave();
+            RichTextBox box = Inner(form.mutiWebbrowser1.SelectedControl);
+            box.Text = "the";
+            ListView suggestions = Get<ListView>(form.mutiWebbrowser1.SelectedControl, "previewWord");
+            Assert.True(suggestions.Visible);
+            Assert.All(suggestions.Items.Cast<ListViewItem>(), i => Assert.StartsWith("the", i.Text, StringComparison.OrdinalIgnoreCase));
+        }
+
+        [Theory]
+        [InlineData(DocumentType.CodeTextBox)]
+        [InlineData(DocumentType.EnglishTextBox)]
+        public void SearchThisPageFindsTheWordAgainAndAgain(DocumentType type)
+        {
+            Click(NewNode(type, "foo bar foo"));
+            Get<ToolStripMenuItem>(form, "搜索本页面ToolStripMenuItem").PerformClick();
+            Get<TextBox>(form, "tb_word").Text = "foo";
+            RichTextBox box = Inner(form.mutiWebbrowser1.SelectedControl);
+            Call(form, "MainForm_Search_Click", form, EventArgs.Empty);
+            Assert.Equal(0, box.SelectionStart);
+            Call(form, "MainForm_Search_Click", form, EventArgs.Empty);
+            Assert.Equal(8, box.SelectionStart);
+            Assert.Equal(3, box.SelectionLength);
+        }
+
+        [Fact]
+        public void ToolbarFormatsTheRtfDocumentWhileItIsEdited()
+        {
+            Click(NewNode(DocumentType.RichTextBox, "formatted text"));
+            EditOrSave();
+            ToolsBar bar = form.toolsBar1;
+            Assert.True(bar.Visible);
+            RichTextBox box = (RichTextBox)form.mutiWebbrowser1.SelectedControl;
+            foreach (string button in new[] { "btnBold", "btnItalic", "btnUnderLine", "btnRemoveLine" })
+            {
+                box.Select(0, 9);
+                Get<ToolStripButton>(bar, button).PerformClick();
+            }
+            box.Select(0, 9);
+            Assert.True(box.SelectionFont.Strikeout);
+            Get<ToolStripSplitButton>(bar, "btnFontColor").PerformButtonClick();
+            Assert.Equal(Kernel.Documents[form.mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].ForeColor.ToArgb(), box.SelectionColor.ToArgb());
+            Get<ToolStripButton>(bar, "btnAlignCenter").PerformClick();
+            Assert.Equal(HorizontalAlignment.Center, box.SelectionAlignment);
+            // Mono's RichTextBox keeps no bullets, so only the click is made here.
+            Get<ToolStripButton>(bar, "btnItemSign").PerformClick();
+
+            // Saving from the toolbar ends editing and hides it.
+            Get<ToolStripButton>(bar, "btnSave").PerformClick();
+            Application.DoEvents();
+            Assert.False(form.toolsBar1.Visible);
+            Assert.True(box.ReadOnly);
+        }
+
+        [Fact]
+        public void ToolbarInsertsAScreenshotThroughTheCaptureDialog()
+        {
+            Click(NewNode(DocumentType.RichTextBox, ""));
+            EditOrSave();
+            string saved = null;
+            Timer timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                Form shot = Application.OpenForms.OfType<SmileScreenShot.ScreenShot>().FirstOrDefault();
+                if (shot == null)
+                    return;
+                timer.Stop();
+                // Stands for the user's drag over the screen, then the Save item.
+                shot.GetType().GetField("selectedRect", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(shot, new Rectangle(10, 10, 40, 30));
+                saved = Get<string>(shot, "SaveImagePath");
+                Call(shot, "SaveToolStripMenuItem_Click", shot, EventArgs.Empty);
+            };
+            timer.Start();
+            Get<ToolStripButton>(form.toolsBar1, "btnInsertScreenShot").PerformClick();
+
+            Assert.True(File.Exists(saved));
+            using (Image image = Image.FromFile(saved))
+                Assert.Equal(new Size(40, 30), image.Size);
+            // Mono's RichTextBox (and its clipboard) take no pictures; Windows' shows it in the RTF.
+            if (Type.GetType("Mono.Runtime") == null)
+                Assert.Contains("\\pict", ((RichTextBox)form.mutiWebbrowser1.SelectedControl).Rtf);
+        }
+
+        [Fact]
+        public void ClosingAsksForEditedDocumentsAndYesSavesNoDiscards()
+        {
+            TreeNode yes = NewNode(DocumentType.TextBox, "old");
+            TreeNode no = NewNode(DocumentType.TextBox, "old");
+            foreach (TreeNode node in new[] { yes, no })
+            {
+                Click(node);
+                EditOrSave();
+                form.mutiWebbrowser1.SelectedControl.Text = "new";
+            }
+            // Documents are asked in the order they were added.
+            Func<int> answered = Answer(DialogResult.Yes, DialogResult.No);
+            form.Close();
+            myDBO.OpenConn(true);
+
+            Assert.Equal(2, answered());
+            Assert.Equal("new", new Document(yes.Name).DocumentText);
+            Assert.Equal("old", new Document(no.Name).DocumentText);
+        }
+
+        [Fact]
+        public void CancelInTheSavePromptKeepsTheProgramOpenAndWorking()
+        {
+            TreeNode node = NewNode(DocumentType.TextBox, "old");
+            Click(node);
+            EditOrSave();
+            string temp = Application.StartupPath + "\\AppData\\Temp";
+            Directory.CreateDirectory(temp);
+
+            Answer(DialogResult.Cancel);
+            form.Close();
+
+            Assert.False(form.IsDisposed);
+            Assert.True(form.Visible);
+            Assert.True(Directory.Exists(temp));
+            form.mutiWebbrowser1.SelectedControl.Text = "after cancel";
+            EditOrSave();
+            Assert.Equal("after cancel", new Document(node.Name).DocumentText);
+        }
+
+        [Fact]
+        public void WebDocumentAndWebAddressOpenInBrowserTabsAndKeepTheirPage()
+        {
+            TreeNode node = NewNode(DocumentType.WebBrowser, "<p><img src=\"#SmileBookASP#\\UserData\\FileImages\\a.jpeg\"></p>");
+            Click(node);
+            Assert.IsType<WebBrowser>(form.mutiWebbrowser1.SelectedControl);
+            // Without an engine the page is still the one given; saving keeps it as stored.
+            EditOrSave();
+            Assert.True(Kernel.Documents[node.Name].IsEdit);
+            Assert.True(form.toolsBar1.Visible);
+            EditOrSave();
+            Assert.Equal("<p><img src=\"#SmileBookASP#\\UserData\\FileImages\\a.jpeg\"></p>", new Document(node.Name).DocumentText);
+            Assert.False(form.toolsBar1.Visible);
+
+            form.RunPage(PageType.Internet, "http://example.com/", false);
+            Assert.Equal("NonNodehttp://example.com/", form.mutiWebbrowser1.SelectedTabPage.Name);
+            Assert.IsType<WebBrowser>(form.mutiWebbrowser1.SelectedControl);
+        }
+
+        [Fact]
+        public void SearchListOpensTheChosenDocument()
+        {
+            TreeNode node = NewNode(DocumentType.TextBox, "needle in text");
+            DataTable found = new DataTable();
+            found.Columns.Add("name");
+            found.Columns.Add("documentName");
+            found.Columns.Add("ModifyTime");
+            found.Rows.Add(node.Name, node.Text, DateTime.Now.ToString());
+            form.mutiWebbrowser1.AddSearchList("needle", found);
+            ListView list = (ListView)form.mutiWebbrowser1.SelectedControl;
+            Assert.Equal(node.Text, list.Items[0].Text);
+
+            list.Items[0].Selected = true;
+            // A message box here would mean the document was not found: it is closed, not waited on.
+            Answer(DialogResult.OK);
+            Call(list, "OnItemActivate", EventArgs.Empty);
+            Assert.Equal("TabPage" + node.Name, form.mutiWebbrowser1.SelectedTabPage.Name);
+            Assert.Equal("needle in text", form.mutiWebbrowser1.SelectedControl.Text);
+        }
+    }
+}
