@@ -174,7 +174,7 @@ namespace SmileBook.Tests
         public void CodeDocumentNumbersItsLines()
         {
             Click(NewNode(DocumentType.CodeTextBox, "a\nb\nc"));
-            string numbers = Get<Label>(form.mutiWebbrowser1.SelectedControl, "lbNumber").Text;
+            string numbers = Get<SmileLabel>(form.mutiWebbrowser1.SelectedControl, "lbNumber").Text;
             Assert.Equal(new[] { "1", "2", "3" }, numbers.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Take(3));
         }
 
