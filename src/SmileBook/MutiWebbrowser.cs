@@ -234,6 +234,8 @@ namespace SmileBook
                     textBox.BorderStyle = BorderStyle.None;
                     textBox.ScrollBars = ScrollBars.Vertical;
                     textBox.ContextMenuStrip = this.textContextMenuStrip;
+                    // Mono gives a TextBox a ContextMenu of its own, which it shows instead of the strip.
+                    textBox.ContextMenu = null;
                     textBox.Dock = DockStyle.Fill;
                     return textBox;
 
