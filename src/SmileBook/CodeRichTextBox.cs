@@ -316,6 +316,8 @@ namespace SmileBook
             set
             {
                 richTextBox1.Rtf = value;
+                // Mono's rich text box raises no TextChanged for new Rtf, so the numbers are set here.
+                updalbNumber();
             }
         }
         private int _currentLine = 0;

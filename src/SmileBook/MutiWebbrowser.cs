@@ -233,6 +233,9 @@ namespace SmileBook
                     textBox.BackColor = Color.White;
                     textBox.BorderStyle = BorderStyle.None;
                     textBox.ScrollBars = ScrollBars.Vertical;
+                    // Mono gives a TextBox a context menu of its own, which is shown before the
+                    // strip; without it the strip is the menu, as on Windows.
+                    textBox.ContextMenu = null;
                     textBox.ContextMenuStrip = this.textContextMenuStrip;
                     textBox.Dock = DockStyle.Fill;
                     return textBox;
