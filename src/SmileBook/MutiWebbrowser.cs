@@ -237,8 +237,6 @@ namespace SmileBook
                     // strip; without it the strip is the menu, as on Windows.
                     textBox.ContextMenu = null;
                     textBox.ContextMenuStrip = this.textContextMenuStrip;
-                    // Mono gives a TextBox a ContextMenu of its own, which it shows instead of the strip.
-                    textBox.ContextMenu = null;
                     textBox.Dock = DockStyle.Fill;
                     return textBox;
 
