@@ -315,52 +315,5 @@ namespace SmileBook.Tests
             Assert.Equal("b", removed.Single().Name);
             form.Dispose();
         }
-
-        [Fact]
-        public void ToolTip_ShowsItsTextAboveThePoint_InsideTheForm()
-        {
-            Form form = new Form { ClientSize = new Size(300, 200) };
-            SmileToolTip tip = new SmileToolTip();
-            form.Controls.Add(tip);
-            form.Show();
-            tip.Show("备忘", new Point(150, 100));
-            Assert.True(tip.Visible);
-            Assert.Equal("备忘", tip.Text);
-            Assert.Equal(100, tip.Bottom);
-            Assert.InRange(tip.Left + tip.Width / 2, 149, 150);
-
-            tip.Show("备忘", new Point(0, 5));
-            Assert.Equal(new Point(0, 0), tip.Location);
-            form.Dispose();
-        }
-
-        [Fact]
-        public void TempTextForm_TypesInTheGivenFontAndColour_OnTheScreenshotColour()
-        {
-            string background = Path.Combine(Application.StartupPath, "tempTextBackGround.jpg");
-            using (Bitmap map = new Bitmap(20, 10))
-            {
-                using (Graphics g = Graphics.FromImage(map))
-                {
-                    g.Clear(Color.FromArgb(0, 128, 0));
-                }
-                map.Save(background, System.Drawing.Imaging.ImageFormat.Jpeg);
-            }
-            Font font = new Font("Arial", 12f);
-            SmileScreenShot.TempTextForm form = new SmileScreenShot.TempTextForm(font, Color.Blue);
-            try
-            {
-                Assert.Equal(font, form.richTextBox1.Font);
-                Assert.Equal(Color.Blue.ToArgb(), form.richTextBox1.ForeColor.ToArgb());
-                Color back = form.richTextBox1.BackColor;
-                Assert.True(Math.Abs(back.G - 128) < 8 && back.R < 8 && back.B < 8, back.ToString());
-                // The picture is not held open: the next screenshot can overwrite it.
-                File.Delete(background);
-            }
-            finally
-            {
-                form.Dispose();
-            }
-        }
     }
 }

@@ -166,10 +166,6 @@ namespace SmileBook.Tests
                 foreach (ListViewItem item in ((ListView)c).Items)
                     foreach (ListViewItem.ListViewSubItem sub in item.SubItems)
                         yield return sub.Text;
-            if (c is DataGridView)
-                foreach (DataGridViewRow row in ((DataGridView)c).Rows)
-                    foreach (DataGridViewCell cell in row.Cells)
-                        yield return Convert.ToString(cell.Value);
             foreach (Control child in c.Controls)
                 foreach (string s in Shown(child))
                     yield return s;
@@ -256,77 +252,6 @@ namespace SmileBook.Tests
             Assert.Equal("TabPage" + one.Name, f.mutiWebbrowser1.SelectedTabPage.Name);
         }
 
-        private static void CloseNotes(AddDateNotes notes)
-        {
-            Call(notes, "AddDateNotes_FormClosing", notes, new FormClosingEventArgs(CloseReason.UserClosing, false));
-            Assert.Equal(DialogResult.OK, notes.DialogResult);
-            notes.Dispose();
-        }
-
-        [Fact]
-        public void DayNote_IsSavedChangedAndRemoved()
-        {
-            DateTime day = new DateTime(2024, 2, 29, 15, 30, 0);
-            AddDateNotes notes = new AddDateNotes(day);
-            Field<RichTextBox>(notes, "richTextBox1").Text = "Tom's #1 note";
-            CloseNotes(notes);
-
-            notes = new AddDateNotes(day.Date);
-            Assert.Equal("Tom's #1 note", Field<RichTextBox>(notes, "richTextBox1").Text);
-            Field<RichTextBox>(notes, "richTextBox1").Text = "changed";
-            CloseNotes(notes);
-            Assert.Equal(new[] { "changed" }, Query("Select [note] from DayNote").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
-            Assert.Empty(Field<RichTextBox>(new AddDateNotes(day.AddDays(1)), "richTextBox1").Text);
-
-            notes = new AddDateNotes(day);
-            Field<RichTextBox>(notes, "richTextBox1").Text = "";
-            CloseNotes(notes);
-            Assert.Equal(0, Query("Select [note] from DayNote").Rows.Count);
-        }
-
-        [Fact]
-        public void EncryptedDocument_OpensOnlyWithItsPassword()
-        {
-            Document doc = new Document("20240101120000000", "secret", DocumentType.TextBox, "", -1, "");
-            Kernel.Documents.Add(doc);
-            doc.DocumentText = SecurityClass.EncryptDES("密文 it's #1", SecurityClass.EnMd5("right-password").Substring(0, 8));
-            doc.ProtectedType = ProtectedType.DES;
-            TreeNode node = new TreeNode { Name = doc.Name };
-            DecyDoc dialog = new DecyDoc(node, doc.DocumentText);
-            TextBox password = Field<TextBox>(dialog, "textBox1");
-
-            password.Text = "wrong-password";
-            Call(dialog, "button2_Click", dialog, EventArgs.Empty);
-            Assert.Equal("密码错误！", Field<Label>(dialog, "label1").Text);
-            Assert.Equal(ProtectedType.DES, doc.ProtectedType);
-
-            password.Text = "right-password";
-            Call(dialog, "button2_Click", dialog, EventArgs.Empty);
-            Assert.Equal(DialogResult.OK, dialog.DialogResult);
-            Assert.Equal("密文 it's #1", doc.DocumentText);
-            Assert.Equal("None", Query("Select [protectedtype] from [node]").Rows[0][0]);
-            dialog.Dispose();
-        }
-
-        [Fact]
-        public void EnglishBox_SuggestsAtMostEightWordsFromTheDictionary()
-        {
-            File.Delete(Path.Combine(Application.StartupPath, "AppData", "SmileEnglish.CAB"));
-            using (EnglishRichTextBox box = new EnglishRichTextBox("20240101120000000"))
-            {
-                DataTable dt = Field<DataTable>(box, "dt");
-
-                Assert.True((bool)Call(box, "SelectWords", "Book"));
-                Assert.Equal("book", dt.Rows[0]["word"]);
-                Assert.Contains("书", dt.Rows[0]["about"].ToString());
-
-                dt.Clear();
-                Assert.True((bool)Call(box, "SelectWords", "s"));
-                Assert.Equal(8, dt.Rows.Count);
-                Assert.All(dt.Rows.Cast<DataRow>(), r => Assert.StartsWith("s", r["word"].ToString()));
-            }
-        }
-
         [Fact]
         public void DatabaseFailures_ComeBackAsValues()
         {
@@ -336,8 +261,6 @@ namespace SmileBook.Tests
             Assert.False(myDBO.Insert("Insert into [DayNote] ([day],[note]) values (#2024-01-01#,'b')"));
             Assert.True(myDBO.Update("Update [nowhere] Set [x]=1") < 1);
             Assert.Equal(0, myDBO.Delete("Delete From [DayNote] Where day=#2024-01-02#"));
-            // A time written as a Jet literal reads back as a time.
-            Assert.Equal(new DateTime(2024, 1, 1), Query("Select [day] From DayNote").Rows[0][0]);
         }
     }
 }

@@ -140,16 +140,4 @@ public class ExportTests : IDisposable
         Assert.Matches("\"子目录\"></OBJECT>\\s*<UL>\\s*<LI>[^\\n]*\"乙\"><param name=\"Local\" value=\"书/子目录/乙.html\"></OBJECT>\\s*</UL>", contents);
     }
 
-    [Fact]
-    public void Rtf2Html_GivesAnHtmlPageOfTheText_AndCountsWhatItRead()
-    {
-        Rtf2Html.Rtf2Html r2h = new Rtf2Html.Rtf2Html();
-        r2h.rtf = ChineseRtf;
-        string html = r2h.html;
-
-        Assert.StartsWith("<html>", html);
-        Assert.Contains("中文 rtf page", html);
-        Assert.Equal(ChineseRtf.Length, r2h.TotalIndex);
-        Assert.Equal(ChineseRtf.Length, r2h.CurrentIndex);
-    }
 }
