@@ -99,6 +99,7 @@ namespace SmileBook
             this.splitContainer1.SplitterDistance = 187;
             this.splitContainer1.SplitterWidth = 3;
             this.splitContainer1.TabIndex = 0;
+            this.splitContainer1.DoubleClick += new System.EventHandler(this.splitContainer1_DoubleClick);
             // 
             // flatTabControl1
             // 
@@ -492,6 +493,7 @@ namespace SmileBook
             this.Load += new System.EventHandler(this.MainForm_Load);
             this.ShowNewWordClick += new System.EventHandler(this.ShowNewWord_Click);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainForm_FormClosed);
             this.Leave += new System.EventHandler(this.MainForm_Leave);
             this.LastPage_Click += new System.EventHandler(this.MainForm_LastPage_Click);
             this.Search_Click += new System.EventHandler(this.MainForm_Search_Click);

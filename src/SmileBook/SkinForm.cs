@@ -442,7 +442,7 @@ namespace SmileBook
         /// <summary>
         /// 边框和标题栏区域是底色 Back，客户区（DisplayRectangle）是窗体的 BackColor。
         /// </summary>
-        protected virtual void OnRenderSkinFormBackground(SkinFormBackgroundRenderEventArgs e)
+        private void OnRenderSkinFormBackground(SkinFormBackgroundRenderEventArgs e)
         {
             using (SolidBrush brush = new SolidBrush(_colorTable.Back))
             {
@@ -457,7 +457,7 @@ namespace SmileBook
         /// <summary>
         /// 标题栏从活动（或非活动）色渐变到底色，左边是标题文字。
         /// </summary>
-        protected virtual void OnRenderSkinFormCaption(SkinFormCaptionRenderEventArgs e)
+        private void OnRenderSkinFormCaption(SkinFormCaptionRenderEventArgs e)
         {
             Rectangle rect = e.ClipRectangle;
             using (LinearGradientBrush brush = new LinearGradientBrush(rect,
@@ -473,7 +473,7 @@ namespace SmileBook
         /// <summary>
         /// 控制盒：按状态取底色（关闭键悬停、按下时为红色），再画半透明内边界和白色的图形。
         /// </summary>
-        protected virtual void OnRenderSkinFormControlBox(SkinFormControlBoxRenderEventArgs e)
+        private void OnRenderSkinFormControlBox(SkinFormControlBoxRenderEventArgs e)
         {
             Graphics g = e.Graphics;
             Rectangle rect = e.ClipRectangle;
@@ -549,7 +549,7 @@ namespace SmileBook
         /// <summary>
         /// 外边界沿 GraphicsPathHelper 的圆角路径，内边界在其内一像素。
         /// </summary>
-        protected virtual void OnRenderSkinFormBorder(SkinFormBorderRenderEventArgs e)
+        private void OnRenderSkinFormBorder(SkinFormBorderRenderEventArgs e)
         {
             Graphics g = e.Graphics;
             Rectangle rect = e.ClipRectangle;
