@@ -90,6 +90,7 @@ namespace SmileBook
             this.RichTextContextMenuStrip.Name = "textContextMenuStrip";
             this.RichTextContextMenuStrip.Size = new System.Drawing.Size(99, 158);
             this.RichTextContextMenuStrip.Opening += new System.ComponentModel.CancelEventHandler(this.RichTextContextMenuStrip_Opening_1);
+            this.RichTextContextMenuStrip.Opening += new System.ComponentModel.CancelEventHandler(this.RichTextContextMenuStrip_Opening);
             // 
             // 编辑ToolStripMenuItem
             // 
