@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SmileBook;
 using Xunit;
+using static SmileBook.Tests.Reflect;
 
 namespace SmileBook.Tests
 {
@@ -18,7 +18,6 @@ namespace SmileBook.Tests
             public void PaintTo(Graphics g) { OnPaint(new PaintEventArgs(g, ClientRectangle)); }
             public void MouseOver(Point p) { OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0)); }
             public void DoubleClickAt(Point p) { OnMouseDoubleClick(new MouseEventArgs(MouseButtons.Left, 2, p.X, p.Y, 0)); }
-            public T Field<T>(string name) { return (T)typeof(SmileCalendar).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this); }
 
             /// <summary>The centre of the day's cell, laid out as OnPaint lays it out.</summary>
             public Point DayCenter(int day)
@@ -112,7 +111,7 @@ namespace SmileBook.Tests
             using (Form form = new Form())
             {
                 Calendar cal = ShownCalendar(form, day);
-                SmileToolTip tip = cal.Field<SmileToolTip>("smileToolTip");
+                SmileToolTip tip = Field<SmileToolTip>(cal, "smileToolTip");
                 cal.MouseOver(cal.DayCenter(15));
                 Assert.True(tip.Visible);
                 cal.MouseOver(cal.DayCenter(16));
@@ -137,7 +136,7 @@ namespace SmileBook.Tests
                     if (closed.Contains(f) || !f.Visible) continue;
                     closed.Add(f);
                     if (f is AddDateNotes)
-                        ((RichTextBox)typeof(AddDateNotes).GetField("richTextBox1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text = text;
+                        Field<RichTextBox>(f, "richTextBox1").Text = text;
                     // Closed after the tick returns: a message box shown while closing would
                     // otherwise hold the timer.
                     f.BeginInvoke((Action)f.Close);
@@ -182,7 +181,7 @@ namespace SmileBook.Tests
             using (Form form = new Form())
             {
                 Calendar cal = ShownCalendar(form, DateTime.Now);
-                ComboBox years = cal.Field<ComboBox>("comboBox2"), months = cal.Field<ComboBox>("comboBox1");
+                ComboBox years = Field<ComboBox>(cal, "comboBox2"), months = Field<ComboBox>(cal, "comboBox1");
                 Point band = new Point(cal.Width - 60, 120 - 20);
                 cal.MouseOver(band);
                 cal.DoubleClickAt(band);
@@ -191,14 +190,13 @@ namespace SmileBook.Tests
 
                 years.SelectedItem = "2023年";
                 months.SelectedItem = "3月";
-                MethodInfo ok = typeof(SmileCalendar).GetMethod("button1_Click", BindingFlags.NonPublic | BindingFlags.Instance);
-                ok.Invoke(cal, new object[] { cal, EventArgs.Empty });
+                Call(cal, "button1_Click", cal, EventArgs.Empty);
                 Assert.Equal(new DateTime(2023, 3, 1), cal.ShowTime);
                 Assert.False(years.Visible);
 
                 // Nothing chosen: back to the current month.
                 years.SelectedIndex = -1;
-                ok.Invoke(cal, new object[] { cal, EventArgs.Empty });
+                Call(cal, "button1_Click", cal, EventArgs.Empty);
                 Assert.Equal(DateTime.Now.Date, cal.ShowTime.Date);
             }
         }

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using SmileBook;
 using Xunit;
+using static SmileBook.Tests.Reflect;
 
 namespace SmileBook.Tests
 {
@@ -54,11 +55,6 @@ namespace SmileBook.Tests
             Mouse(c, "OnMouseMove", to.X, to.Y);
             Mouse(c, "OnMouseUp", to.X, to.Y);
             Pump();
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
         /// <summary>

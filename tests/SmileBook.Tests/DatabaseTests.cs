@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using SmileBook;
 using Xunit;
+using static SmileBook.Tests.Reflect;
 
 namespace SmileBook.Tests
 {
@@ -36,16 +36,6 @@ namespace SmileBook.Tests
                 f.Dispose();
             myDBO.OpenConn(false);
             Kernel.Documents.Clear();
-        }
-
-        private static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
-        }
-
-        private static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
         }
 
         /// <summary>The program starting: a new MainForm and its Load.</summary>
@@ -199,8 +189,12 @@ namespace SmileBook.Tests
             Assert.DoesNotContain("zebra folder", shown);
             Assert.Equal("it's #1: a zebra crossing", new Document(inText.Name).DocumentText);
 
-            f.ShowDocument(inText.Name);
+            f.Show();
+            ListView list = (ListView)f.mutiWebbrowser1.SelectedControl;
+            list.Items.Cast<ListViewItem>().First(i => i.Text == "Notes on C#").Selected = true;
+            Call(list, "OnItemActivate", EventArgs.Empty);
 
+            Assert.Equal("TabPage" + inText.Name, f.mutiWebbrowser1.SelectedTabPage.Name);
             Assert.Equal(inText.Name, Tree(f).SelectedNode.Name);
             Assert.Equal(folder.Name, Tree(f).SelectedNode.Parent.Name);
         }

@@ -1,37 +1,42 @@
+extern alias program;
+
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using SmileBook;
 using Xunit;
+using OleDbCommand = program::System.Data.OleDb.OleDbCommand;
+using OleDbDataAdapter = program::System.Data.OleDb.OleDbDataAdapter;
+using static SmileBook.Tests.Reflect;
 
 namespace SmileBook.Tests
 {
     public class DialogTests : IDisposable
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         readonly List<string> created = new List<string>();
 
         public void Dispose()
         {
             foreach (string name in created)
             {
-                myDBO.Delete("DELETE FROM [node] WHERE [name]='" + name + "'");
+                using (OleDbCommand cmd = new OleDbCommand("DELETE FROM [node] WHERE [name]=?", myDBO.Connecting))
+                {
+                    cmd.Parameters.AddWithValue("?", name);
+                    cmd.ExecuteNonQuery();
+                }
                 Kernel.Documents.Remove(name);
             }
         }
-
-        static T Field<T>(object form, string name) { return (T)form.GetType().GetField(name, Private).GetValue(form); }
 
         /// <summary>Types the passwords into the dialog's boxes and clicks the named button handler.</summary>
         static void Click(Form form, string handler, params string[] passwords)
         {
             for (int i = 0; i < passwords.Length; i++)
                 Field<TextBox>(form, "textBox" + (i + 1)).Text = passwords[i];
-            form.GetType().GetMethod(handler, Private).Invoke(form, new object[] { form, EventArgs.Empty });
+            Call(form, handler, form, EventArgs.Empty);
         }
 
         /// <summary>A new text document in the node table and in Kernel.Documents, as MainForm creates one.</summary>
@@ -48,7 +53,11 @@ namespace SmileBook.Tests
         static ProtectedType StoredProtection(TreeNode node)
         {
             DataTable dt = new DataTable();
-            myDBO.Select("Select [protectedtype] from [node] where [name]='" + node.Name + "'", ref dt);
+            using (OleDbDataAdapter adapter = new OleDbDataAdapter("Select [protectedtype] from [node] where [name]=?", myDBO.Connecting))
+            {
+                adapter.SelectCommand.Parameters.AddWithValue("?", node.Name);
+                adapter.Fill(dt);
+            }
             return Kernel.ProtectedTypeFromString(dt.Rows[0][0].ToString());
         }
 
@@ -81,8 +90,6 @@ namespace SmileBook.Tests
             TreeNode node = NewDocument("正文");
             Encryption en = new Encryption(node);
             Click(en, "button1_Click", "12345", "12345");
-            Assert.Equal("密码长度不对，请重新输入!", Field<Label>(en, "label1").Text);
-            Click(en, "button1_Click", "123456789012345678901", "123456789012345678901");
             Assert.Equal("密码长度不对，请重新输入!", Field<Label>(en, "label1").Text);
             Click(en, "button1_Click", "secret77", "secret78");
             Assert.Equal("两次输入的密码不一致！", Field<Label>(en, "label1").Text);

@@ -3,10 +3,10 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SmileBook;
 using Xunit;
+using static SmileBook.Tests.Reflect;
 
 namespace SmileBook.Tests
 {
@@ -37,16 +37,6 @@ namespace SmileBook.Tests
 
         // ---- helpers ----
 
-        private static T Get<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
-        private static void Call(object owner, string method, params object[] args)
-        {
-            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
-        }
-
         /// <summary>A stored document with its node in the tree.</summary>
         private TreeNode NewNode(DocumentType type, string content)
         {
@@ -56,13 +46,13 @@ namespace SmileBook.Tests
             TreeNode node = new TreeNode(doc.Text);
             node.Name = name;
             node.ImageIndex = doc.IconId;
-            Get<SmileTreeView>(form, "smileTreeView1").Nodes.Add(node);
+            Field<SmileTreeView>(form, "smileTreeView1").Nodes.Add(node);
             return node;
         }
 
         private void Click(TreeNode node)
         {
-            Call(form, "smileTreeView1_NodeMouseClick", Get<SmileTreeView>(form, "smileTreeView1"), new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+            Call(form, "smileTreeView1_NodeMouseClick", Field<SmileTreeView>(form, "smileTreeView1"), new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
             Application.DoEvents();
         }
 
@@ -71,7 +61,7 @@ namespace SmileBook.Tests
         {
             Control editor = form.mutiWebbrowser1.SelectedControl;
             ContextMenuStrip menu = editor is CodeRichTextBox || editor is EnglishRichTextBox
-                ? Get<RichTextBox>(editor, "richTextBox1").ContextMenuStrip : editor.ContextMenuStrip;
+                ? Field<RichTextBox>(editor, "richTextBox1").ContextMenuStrip : editor.ContextMenuStrip;
             Call(menu, "OnOpening", new System.ComponentModel.CancelEventArgs());
             menu.Items.Cast<ToolStripItem>().First(i => i.Name.StartsWith("编辑")).PerformClick();
             Application.DoEvents();
@@ -79,7 +69,7 @@ namespace SmileBook.Tests
 
         private static RichTextBox Inner(Control editor)
         {
-            return editor is RichTextBox ? (RichTextBox)editor : Get<RichTextBox>(editor, "richTextBox1");
+            return editor is RichTextBox ? (RichTextBox)editor : Field<RichTextBox>(editor, "richTextBox1");
         }
 
         private static string PlainText(string rtf)
@@ -130,14 +120,14 @@ namespace SmileBook.Tests
                 Assert.IsType(kind.Item2, tabs.SelectedControl);
                 Assert.Equal(9, node.ImageIndex);
                 Assert.True(Kernel.Documents[node.Name].IsOpen);
-                Assert.False(Get<SmileCalendar>(form, "smileCalendar1").Visible);
+                Assert.False(Field<SmileCalendar>(form, "smileCalendar1").Visible);
 
                 tabs.RemoveTabPage("TabPage" + node.Name);
                 Application.DoEvents();
                 Assert.Equal(Kernel.Documents[node.Name].IconId, node.ImageIndex);
                 Assert.False(Kernel.Documents[node.Name].IsOpen);
                 Assert.Equal(0, tabs.TabPagesCount);
-                Assert.True(Get<SmileCalendar>(form, "smileCalendar1").Visible);
+                Assert.True(Field<SmileCalendar>(form, "smileCalendar1").Visible);
             }
         }
 
@@ -174,7 +164,7 @@ namespace SmileBook.Tests
         public void CodeDocumentNumbersItsLines()
         {
             Click(NewNode(DocumentType.CodeTextBox, "a\nb\nc"));
-            string numbers = Get<SmileLabel>(form.mutiWebbrowser1.SelectedControl, "lbNumber").Text;
+            string numbers = Field<SmileLabel>(form.mutiWebbrowser1.SelectedControl, "lbNumber").Text;
             Assert.Equal(new[] { "1", "2", "3" }, numbers.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Take(3));
         }
 
@@ -183,7 +173,7 @@ namespace SmileBook.Tests
         {
             Click(NewNode(DocumentType.CodeTextBox, "x public class A { }"));
             CodeRichTextBox code = (CodeRichTextBox)form.mutiWebbrowser1.SelectedControl;
-            Get<ToolStripMenuItem>(code, "cToolStripMenuItem").PerformClick();
+            Field<ToolStripMenuItem>(code, "cToolStripMenuItem").PerformClick();
             RichTextBox box = Inner(code);
             box.Select(2, 6);
             Assert.Equal(Color.Blue.ToArgb(), box.SelectionColor.ToArgb());
@@ -198,7 +188,7 @@ namespace SmileBook.Tests
             EditOrSave();
             RichTextBox box = Inner(form.mutiWebbrowser1.SelectedControl);
             box.Text = "the";
-            ListView suggestions = Get<ListView>(form.mutiWebbrowser1.SelectedControl, "previewWord");
+            ListView suggestions = Field<ListView>(form.mutiWebbrowser1.SelectedControl, "previewWord");
             Assert.True(suggestions.Visible);
             Assert.All(suggestions.Items.Cast<ListViewItem>(), i => Assert.StartsWith("the", i.Text, StringComparison.OrdinalIgnoreCase));
         }
@@ -209,8 +199,8 @@ namespace SmileBook.Tests
         public void SearchThisPageFindsTheWordAgainAndAgain(DocumentType type)
         {
             Click(NewNode(type, "foo bar foo"));
-            Get<ToolStripMenuItem>(form, "搜索本页面ToolStripMenuItem").PerformClick();
-            Get<TextBox>(form, "tb_word").Text = "foo";
+            Field<ToolStripMenuItem>(form, "搜索本页面ToolStripMenuItem").PerformClick();
+            Field<TextBox>(form, "tb_word").Text = "foo";
             RichTextBox box = Inner(form.mutiWebbrowser1.SelectedControl);
             Call(form, "MainForm_Search_Click", form, EventArgs.Empty);
             Assert.Equal(0, box.SelectionStart);
@@ -230,19 +220,19 @@ namespace SmileBook.Tests
             foreach (string button in new[] { "btnBold", "btnItalic", "btnUnderLine", "btnRemoveLine" })
             {
                 box.Select(0, 9);
-                Get<ToolStripButton>(bar, button).PerformClick();
+                Field<ToolStripButton>(bar, button).PerformClick();
             }
             box.Select(0, 9);
             Assert.True(box.SelectionFont.Strikeout);
-            Get<ToolStripSplitButton>(bar, "btnFontColor").PerformButtonClick();
+            Field<ToolStripSplitButton>(bar, "btnFontColor").PerformButtonClick();
             Assert.Equal(Kernel.Documents[form.mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].ForeColor.ToArgb(), box.SelectionColor.ToArgb());
-            Get<ToolStripButton>(bar, "btnAlignCenter").PerformClick();
+            Field<ToolStripButton>(bar, "btnAlignCenter").PerformClick();
             Assert.Equal(HorizontalAlignment.Center, box.SelectionAlignment);
             // Mono's RichTextBox keeps no bullets, so only the click is made here.
-            Get<ToolStripButton>(bar, "btnItemSign").PerformClick();
+            Field<ToolStripButton>(bar, "btnItemSign").PerformClick();
 
             // Saving from the toolbar ends editing and hides it.
-            Get<ToolStripButton>(bar, "btnSave").PerformClick();
+            Field<ToolStripButton>(bar, "btnSave").PerformClick();
             Application.DoEvents();
             Assert.False(form.toolsBar1.Visible);
             Assert.True(box.ReadOnly);
@@ -262,12 +252,12 @@ namespace SmileBook.Tests
                     return;
                 timer.Stop();
                 // Stands for the user's drag over the screen, then the Save item.
-                shot.GetType().GetField("selectedRect", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(shot, new Rectangle(10, 10, 40, 30));
-                saved = Get<string>(shot, "SaveImagePath");
+                Set(shot, "selectedRect", new Rectangle(10, 10, 40, 30));
+                saved = Field<string>(shot, "SaveImagePath");
                 Call(shot, "SaveToolStripMenuItem_Click", shot, EventArgs.Empty);
             };
             timer.Start();
-            Get<ToolStripButton>(form.toolsBar1, "btnInsertScreenShot").PerformClick();
+            Field<ToolStripButton>(form.toolsBar1, "btnInsertScreenShot").PerformClick();
 
             Assert.True(File.Exists(saved));
             using (Image image = Image.FromFile(saved))
@@ -335,27 +325,6 @@ namespace SmileBook.Tests
             form.RunPage(PageType.Internet, "http://example.com/", false);
             Assert.Equal("NonNodehttp://example.com/", form.mutiWebbrowser1.SelectedTabPage.Name);
             Assert.IsType<WebBrowser>(form.mutiWebbrowser1.SelectedControl);
-        }
-
-        [Fact]
-        public void SearchListOpensTheChosenDocument()
-        {
-            TreeNode node = NewNode(DocumentType.TextBox, "needle in text");
-            DataTable found = new DataTable();
-            found.Columns.Add("name");
-            found.Columns.Add("documentName");
-            found.Columns.Add("ModifyTime");
-            found.Rows.Add(node.Name, node.Text, DateTime.Now.ToString());
-            form.mutiWebbrowser1.AddSearchList("needle", found);
-            ListView list = (ListView)form.mutiWebbrowser1.SelectedControl;
-            Assert.Equal(node.Text, list.Items[0].Text);
-
-            list.Items[0].Selected = true;
-            // A message box here would mean the document was not found: it is closed, not waited on.
-            Answer(DialogResult.OK);
-            Call(list, "OnItemActivate", EventArgs.Empty);
-            Assert.Equal("TabPage" + node.Name, form.mutiWebbrowser1.SelectedTabPage.Name);
-            Assert.Equal("needle in text", form.mutiWebbrowser1.SelectedControl.Text);
         }
     }
 }
