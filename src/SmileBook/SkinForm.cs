@@ -216,6 +216,14 @@ namespace SmileBook
             }
         }
 
+        /// <summary>
+        /// 标题文字可以写到的右边位置：控制盒的左边，派生的窗体在标题栏上另有按钮时更靠左。
+        /// </summary>
+        protected virtual int CaptionTextRight
+        {
+            get { return ControlBoxLeft; }
+        }
+
         private ControlBoxStyle ControlBoxAt(Point p)
         {
             foreach (ControlBoxStyle style in new ControlBoxStyle[] { ControlBoxStyle.Close, ControlBoxStyle.Maximize, ControlBoxStyle.Minimize })
@@ -317,7 +325,7 @@ namespace SmileBook
             {
                 Rectangle r = _mouseDownBounds;
                 // 至少留得下控制盒和一段标题。
-                int minWidth = Math.Max(MinimumSize.Width, Width - ControlBoxLeft + 2 * Radius + 60);
+                int minWidth = Math.Max(MinimumSize.Width, Width - CaptionTextRight + 2 * Radius + 60);
                 int minHeight = Math.Max(MinimumSize.Height, Padding.Vertical + 20);
                 int width = r.Width + ((_sizingEdges & AnchorStyles.Left) != 0 ? -dx : (_sizingEdges & AnchorStyles.Right) != 0 ? dx : 0);
                 int height = r.Height + ((_sizingEdges & AnchorStyles.Top) != 0 ? -dy : (_sizingEdges & AnchorStyles.Bottom) != 0 ? dy : 0);
@@ -465,7 +473,7 @@ namespace SmileBook
             {
                 e.Graphics.FillRectangle(brush, rect);
             }
-            Rectangle textRect = new Rectangle(rect.X + Radius, rect.Y, Math.Max(0, ControlBoxLeft - rect.X - Radius), rect.Height);
+            Rectangle textRect = new Rectangle(rect.X + Radius, rect.Y, Math.Max(0, CaptionTextRight - rect.X - Radius), rect.Height);
             TextRenderer.DrawText(e.Graphics, Text, _captionFont, textRect, _colorTable.CaptionText,
                 TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis);
         }

@@ -49,9 +49,7 @@ namespace SmileBook
         {
             this.SuspendLayout();
             this.tb_word.BorderStyle = BorderStyle.None;
-            this.tb_word.Location = new Point(34, 26);
             this.tb_word.Name = "tb_word";
-            this.tb_word.Size = new Size(473, 14);
             this.tb_word.TabIndex = 1;
             this.ClientSize = new Size(596, 461);
             this.Controls.Add(this.tb_word);
@@ -92,6 +90,11 @@ namespace SmileBook
                     return ContextMenuStrip == null ? Rectangle.Empty : new Rectangle(ControlBoxLeft - 28, 0, 28, 20);
                 default: return Rectangle.Empty;
             }
+        }
+
+        protected override int CaptionTextRight
+        {
+            get { return ContextMenuStrip == null ? ControlBoxLeft : GetButtonRect(RowButton.Configure).Left; }
         }
 
         private bool IsEnabled(RowButton button)
