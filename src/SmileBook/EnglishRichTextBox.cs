@@ -216,8 +216,8 @@ namespace SmileBook
             {
                 richTextBox1.Select();
                 myint = richTextBox1.Find(word);
-
-                richTextBox1.Select(myint, word.Length);
+                if (myint != -1)
+                    richTextBox1.Select(myint, word.Length);
             }
             else
             {

@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace SmileBook
@@ -166,6 +167,14 @@ namespace SmileBook
                 {
                     DrawTab(g, border, i, page);
                 }
+            }
+            // 标签放不下时，Mono 的 TabControl（其内部属性 ShowSlider 为真）在标签条右端留有两个 17 像素见方的
+            // 滚动按钮，但自绘时它不画，要在这里画出来。Windows 的滚动按钮是子窗口，自己会画。
+            PropertyInfo slider = typeof(TabControl).GetProperty("ShowSlider", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (slider != null && (bool)slider.GetValue(this, null))
+            {
+                ControlPaint.DrawScrollButton(g, Width - 34, 1, 17, 17, ScrollButton.Left, ButtonState.Normal);
+                ControlPaint.DrawScrollButton(g, Width - 17, 1, 17, 17, ScrollButton.Right, ButtonState.Normal);
             }
         }
 

@@ -345,13 +345,14 @@ namespace SmileBook
                     else if (rs == DialogResult.Cancel)
                     {
 
-                        // Cancel keeps the program open and working: nothing more is asked and
-                        // the database and the temporary folder stay.
+                        // Cancel only sets e.Cancel. The decision for the other edited documents
+                        // is still asked.
                         e.Cancel = true;
-                        return;
                     }
                 }
             }
+            if (e.Cancel)
+                return;
             myDBO.Connecting.Close();
             if (Directory.Exists(Application.StartupPath + "\\AppData\\Temp"))
             {

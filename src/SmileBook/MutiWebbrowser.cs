@@ -485,6 +485,11 @@ namespace SmileBook
                 return;
             if (AfterRemoveTabPage != null)
                 AfterRemoveTabPage(key, EventArgs.Empty);
+            // Mono keeps the selected index when the selected tab is removed, neither showing the
+            // tab now in its place nor raising SelectedIndexChanged: it is selected anew.
+            int index = flatTabControl1.SelectedIndex;
+            flatTabControl1.SelectedIndex = -1;
+            flatTabControl1.SelectedIndex = index;
             UpdateToolsBar();
         }
 

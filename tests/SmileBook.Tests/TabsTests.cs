@@ -196,7 +196,7 @@ namespace SmileBook.Tests
         [Theory]
         [InlineData(DocumentType.CodeTextBox)]
         [InlineData(DocumentType.EnglishTextBox)]
-        public void SearchThisPageFindsTheWordAgainAndAgain(DocumentType type)
+        public void SearchThisPageFindsTheWordAgainAndAgainAndKeepsTheSelectionOnAMiss(DocumentType type)
         {
             Click(NewNode(type, "foo bar foo"));
             Field<ToolStripMenuItem>(form, "搜索本页面ToolStripMenuItem").PerformClick();
@@ -207,6 +207,11 @@ namespace SmileBook.Tests
             Call(form, "MainForm_Search_Click", form, EventArgs.Empty);
             Assert.Equal(8, box.SelectionStart);
             Assert.Equal(3, box.SelectionLength);
+
+            // A word the page does not hold leaves the selection where it was.
+            Field<TextBox>(form, "tb_word").Text = "absent";
+            Call(form, "MainForm_Search_Click", form, EventArgs.Empty);
+            Assert.Equal(8, box.SelectionStart);
         }
 
         [Fact]
@@ -289,23 +294,46 @@ namespace SmileBook.Tests
         }
 
         [Fact]
-        public void CancelInTheSavePromptKeepsTheProgramOpenAndWorking()
+        public void CancelInTheSavePromptStillAsksTheOthersAndKeepsTheProgramOpenAndWorking()
         {
-            TreeNode node = NewNode(DocumentType.TextBox, "old");
-            Click(node);
-            EditOrSave();
+            TreeNode[] nodes = { NewNode(DocumentType.TextBox, "old"), NewNode(DocumentType.TextBox, "old") };
+            foreach (TreeNode node in nodes)
+            {
+                Click(node);
+                EditOrSave();
+            }
             string temp = Application.StartupPath + "\\AppData\\Temp";
             Directory.CreateDirectory(temp);
 
-            Answer(DialogResult.Cancel);
+            Func<int> answered = Answer(DialogResult.Cancel, DialogResult.No);
             form.Close();
 
-            Assert.False(form.IsDisposed);
+            Assert.Equal(2, answered());
             Assert.True(form.Visible);
             Assert.True(Directory.Exists(temp));
-            form.mutiWebbrowser1.SelectedControl.Text = "after cancel";
-            EditOrSave();
-            Assert.Equal("after cancel", new Document(node.Name).DocumentText);
+            foreach (TreeNode node in nodes)
+            {
+                Click(node);
+                form.mutiWebbrowser1.SelectedControl.Text = "after cancel";
+                EditOrSave();
+                Assert.Equal("after cancel", new Document(node.Name).DocumentText);
+            }
+        }
+
+        [Fact]
+        public void ClosingAMiddleTabShowsThePageOfTheNextTabAndTheTreeFollows()
+        {
+            TreeNode[] nodes = { NewNode(DocumentType.TextBox, "a"), NewNode(DocumentType.TextBox, "b"), NewNode(DocumentType.TextBox, "c") };
+            foreach (TreeNode node in nodes.Concat(new[] { nodes[1] }))
+                Click(node);
+            FlatTabControl tabs = form.mutiWebbrowser1.flatTabControl1;
+            Rectangle close = (Rectangle)Call(tabs, "GetCloseRect", 1);
+            Call(tabs, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, close.X + 3, close.Y + 3, 0));
+            Application.DoEvents();
+
+            Assert.Equal("TabPage" + nodes[2].Name, form.mutiWebbrowser1.SelectedTabPage.Name);
+            Assert.True(form.mutiWebbrowser1.SelectedTabPage.Visible);
+            Assert.Equal(nodes[2].Name, Field<SmileTreeView>(form, "smileTreeView1").ShowNodeName);
         }
 
         [Fact]
