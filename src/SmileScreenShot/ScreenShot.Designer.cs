@@ -120,8 +120,8 @@ namespace SmileScreenShot
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "ScreenShot";
-            this.ShowIcon = false;
             this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "ScreenShot";
             this.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.ScreenShot_MouseDoubleClick);
             this.Activated += new System.EventHandler(this.ScreenShot_Activated);

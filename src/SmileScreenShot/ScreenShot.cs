@@ -259,6 +259,8 @@ namespace SmileScreenShot
         #region 开始操作
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            //没有窗口管理器时（Mono、Xvfb）点回截图窗口不会激活它：按下鼠标时同样收下输入的文字
+            ScreenShot_Activated(this, e);
             if (e.Button == MouseButtons.Left && this.activity)
             {
                 this.isMouseDown = true;
@@ -309,7 +311,7 @@ namespace SmileScreenShot
                         {
                             gg.CopyFromScreen(tempPoint.X + 1, tempPoint.Y + 1, 0, 0, new Size(map.Width, map.Height));
                             gg.Save();
-                            map.Save(Application.StartupPath + "\\tempTextBackGround.jpg", this.GetCodecInfo("image/jpeg"), myEncoderParameters);
+                            map.Save(Path.Combine(Application.StartupPath, "tempTextBackGround.jpg"), this.GetCodecInfo("image/jpeg"), myEncoderParameters);
                         }
                     }
                     ////创建输入文字用的临时窗体
@@ -664,9 +666,9 @@ namespace SmileScreenShot
                         this.Invalidate(new Region(pathWorldBounds));
                         break;
                     case OrderName.Text:
-                        Region temp = tempTextForm.Region;
+                        Rectangle temp = tempTextForm.Bounds;
                         // The text box size is the drag distance from the press point; the old
-                        // region is repainted so the area it leaves behind is redrawn.
+                        // bounds are repainted so the area it leaves behind is redrawn.
                         tempTextForm.Size = new Size(e.X - this.pointMouseDown.X, e.Y - this.pointMouseDown.Y);
                         this.Invalidate(temp);
                         break;

@@ -21,7 +21,7 @@ namespace SmileScreenShot
             this.richTextBox1.Font = font;
             this.richTextBox1.ForeColor = color;
             this.BackColor = color;
-            string background = Application.StartupPath + "\\tempTextBackGround.jpg";
+            string background = Path.Combine(Application.StartupPath, "tempTextBackGround.jpg");
             if (File.Exists(background))
             {
                 // 读入内存再建图，文件不被占用，下次截图可以覆盖它。
@@ -30,6 +30,15 @@ namespace SmileScreenShot
                     this.richTextBox1.BackColor = map.GetPixel(0, 0);
                 }
             }
+        }
+
+        /// <summary>
+        /// 输入框四周留一像素的细框；窗口只有 1×1 时（ScreenShot 刚创建它时）输入框仍是 1×1，不会是负数大小。
+        /// </summary>
+        protected override void OnSizeChanged(System.EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            this.richTextBox1.Size = new Size(System.Math.Max(1, this.ClientSize.Width - 2), System.Math.Max(1, this.ClientSize.Height - 2));
         }
 
         protected override void Dispose(bool disposing)
@@ -49,7 +58,6 @@ namespace SmileScreenShot
             // richTextBox1
             // 
             this.richTextBox1.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.richTextBox1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.richTextBox1.Location = new System.Drawing.Point(1, 1);
             this.richTextBox1.Name = "richTextBox1";
             this.richTextBox1.ScrollBars = System.Windows.Forms.RichTextBoxScrollBars.None;
@@ -64,8 +72,6 @@ namespace SmileScreenShot
             this.Controls.Add(this.richTextBox1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "TempTextForm";
-            this.Padding = new System.Windows.Forms.Padding(1);
-            this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.TopMost = true;
