@@ -854,10 +854,10 @@ namespace SmileScreenShot
 
         #region 保存图片
         /// <summary>
-        /// Crops the selection out of the desktop and draws the applied rectangle, ellipse, path
-        /// and text records onto it. Marks are stored in screen coordinates, so each is shifted by
-        /// the selection's top-left corner. A selection at (100,50) moves a mark at (120,70) to
-        /// (20,20).
+        /// Crops the selection out of the desktop and draws the applied rectangle, ellipse, path,
+        /// text, line and arrow records onto it. Marks are stored in screen coordinates, so each
+        /// is shifted by the selection's top-left corner. A selection at (100,50) moves a mark at
+        /// (120,70) to (20,20).
         /// </summary>
         private void SaveToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -905,6 +905,14 @@ namespace SmileScreenShot
                                         Point point = ((TextHistory)drawHis.Data).Point;
                                         point.Offset(-this.selectedRect.X, -this.selectedRect.Y);
                                         g.DrawString(((TextHistory)drawHis.Data).Text, ((TextHistory)drawHis.Data).Font, new SolidBrush(((TextHistory)drawHis.Data).Color), point);
+                                    }
+                                    else if (drawHis.Name == OrderName.Line)
+                                    {
+                                        g.DrawLine(((LineHistory)drawHis.Data).Pen, ((LineHistory)drawHis.Data).PointStart - (Size)this.selectedRect.Location, ((LineHistory)drawHis.Data).PointEnd - (Size)this.selectedRect.Location);
+                                    }
+                                    else if (drawHis.Name == OrderName.Arrow)
+                                    {
+                                        g.DrawLine(((ArrowHistory)drawHis.Data).Pen, ((ArrowHistory)drawHis.Data).PointStart - (Size)this.selectedRect.Location, ((ArrowHistory)drawHis.Data).PointEnd - (Size)this.selectedRect.Location);
                                     }
                                 }
                                 g.Save();
@@ -968,6 +976,14 @@ namespace SmileScreenShot
                                         Point point = ((TextHistory)drawHis.Data).Point;
                                         point.Offset(-this.selectedRect.X, -this.selectedRect.Y);
                                         g.DrawString(((TextHistory)drawHis.Data).Text, ((TextHistory)drawHis.Data).Font, new SolidBrush(((TextHistory)drawHis.Data).Color), point);
+                                    }
+                                    else if (drawHis.Name == OrderName.Line)
+                                    {
+                                        g.DrawLine(((LineHistory)drawHis.Data).Pen, ((LineHistory)drawHis.Data).PointStart - (Size)this.selectedRect.Location, ((LineHistory)drawHis.Data).PointEnd - (Size)this.selectedRect.Location);
+                                    }
+                                    else if (drawHis.Name == OrderName.Arrow)
+                                    {
+                                        g.DrawLine(((ArrowHistory)drawHis.Data).Pen, ((ArrowHistory)drawHis.Data).PointStart - (Size)this.selectedRect.Location, ((ArrowHistory)drawHis.Data).PointEnd - (Size)this.selectedRect.Location);
                                     }
                                 }
                                 g.Save();

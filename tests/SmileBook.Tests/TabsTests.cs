@@ -251,8 +251,12 @@ namespace SmileBook.Tests
                 if (shot == null)
                     return;
                 timer.Stop();
-                // Stands for the user's drag over the screen, then the Save item.
+                // Stands for the user's drag over the screen, a line and an arrow drawn in it, then the Save item.
                 Set(shot, "selectedRect", new Rectangle(10, 10, 40, 30));
+                var history = Field<System.Collections.Generic.List<SmileScreenShot.History>>(shot, "history");
+                history.Add(new SmileScreenShot.History(SmileScreenShot.OrderName.Line, new SmileScreenShot.LineHistory(new Pen(Color.Red, 5), new Point(10, 20), new Point(50, 20))));
+                history.Add(new SmileScreenShot.History(SmileScreenShot.OrderName.Arrow, new SmileScreenShot.ArrowHistory(new Pen(Color.Red, 5), new Point(10, 30), new Point(50, 30))));
+                Set(shot, "historyIndex", history.Count);
                 saved = Field<string>(shot, "SaveImagePath");
                 Call(shot, "SaveToolStripMenuItem_Click", shot, EventArgs.Empty);
             };
@@ -260,8 +264,13 @@ namespace SmileBook.Tests
             Field<ToolStripButton>(form.toolsBar1, "btnInsertScreenShot").PerformClick();
 
             Assert.True(File.Exists(saved));
-            using (Image image = Image.FromFile(saved))
+            using (Bitmap image = new Bitmap(saved))
+            {
                 Assert.Equal(new Size(40, 30), image.Size);
+                // The line and the arrow, shifted by the selection's corner, are in the saved capture.
+                foreach (Color c in new[] { image.GetPixel(20, 10), image.GetPixel(20, 20) })
+                    Assert.True(c.R > 200 && c.G < 80 && c.B < 80, c.ToString());
+            }
             // Mono's RichTextBox (and its clipboard) take no pictures; Windows' shows it in the RTF.
             if (Type.GetType("Mono.Runtime") == null)
                 Assert.Contains("\\pict", ((RichTextBox)form.mutiWebbrowser1.SelectedControl).Rtf);
