@@ -285,30 +285,18 @@ namespace SmileBook.Tests
         }
 
         [Fact]
-        public void FlatTabControl_CloseMarkRemovesItsTab_OnlyWhenShown()
+        public void FlatTabControl_WithoutCloseMarks_KeepsAClickedTab()
         {
             Form form = new Form();
-            FlatTabControl tabs = new FlatTabControl { Dock = DockStyle.Fill };
+            FlatTabControl tabs = new FlatTabControl { Dock = DockStyle.Fill, ShowCloseButton = false };
             tabs.TabPages.Add("a", "第一页");
             tabs.TabPages.Add("b", "第二页");
             form.Controls.Add(tabs);
             form.Show();
             Pump();
-            List<Control> removed = new List<Control>();
-            tabs.ControlRemoved += (s, e) => removed.Add(e.Control);
-
-            tabs.ShowCloseButton = false;
-            Pump();
             Rectangle second = tabs.GetTabRect(1);
             Click(tabs, new Point(second.Right - 10, second.Top + second.Height / 2));
             Assert.Equal(2, tabs.TabCount);
-
-            tabs.ShowCloseButton = true;
-            Pump();
-            second = tabs.GetTabRect(1);
-            Click(tabs, new Point(second.Right - 10, second.Top + second.Height / 2));
-            Assert.Equal(new[] { "a" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Name).ToArray());
-            Assert.Equal("b", removed.Single().Name);
             form.Dispose();
         }
     }

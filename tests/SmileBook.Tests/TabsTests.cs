@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using SmileBook;
+using SmileScreenShot;
 using Xunit;
 using static SmileBook.Tests.Reflect;
 
@@ -18,7 +20,7 @@ namespace SmileBook.Tests
     {
         private static int seq;
         private readonly MainForm form;
-        private readonly System.Collections.Generic.List<Timer> timers = new System.Collections.Generic.List<Timer>();
+        private readonly List<Timer> timers = new List<Timer>();
 
         public TabsTests()
         {
@@ -252,15 +254,15 @@ namespace SmileBook.Tests
             Timer timer = new Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
-                Form shot = Application.OpenForms.OfType<SmileScreenShot.ScreenShot>().FirstOrDefault();
+                Form shot = Application.OpenForms.OfType<ScreenShot>().FirstOrDefault();
                 if (shot == null)
                     return;
                 timer.Stop();
                 // Stands for the user's drag over the screen, a line and an arrow drawn in it, then the Save item.
                 Set(shot, "selectedRect", new Rectangle(10, 10, 40, 30));
-                var history = Field<System.Collections.Generic.List<SmileScreenShot.History>>(shot, "history");
-                history.Add(new SmileScreenShot.History(SmileScreenShot.OrderName.Line, new SmileScreenShot.LineHistory(new Pen(Color.Red, 5), new Point(10, 20), new Point(50, 20))));
-                history.Add(new SmileScreenShot.History(SmileScreenShot.OrderName.Arrow, new SmileScreenShot.ArrowHistory(new Pen(Color.Red, 5), new Point(10, 30), new Point(50, 30))));
+                var history = Field<List<History>>(shot, "history");
+                history.Add(new History(OrderName.Line, new LineHistory(new Pen(Color.Red, 5), new Point(10, 20), new Point(50, 20))));
+                history.Add(new History(OrderName.Arrow, new ArrowHistory(new Pen(Color.Red, 5), new Point(10, 30), new Point(50, 30))));
                 Set(shot, "historyIndex", history.Count);
                 saved = Field<string>(shot, "SaveImagePath");
                 Call(shot, "SaveToolStripMenuItem_Click", shot, EventArgs.Empty);
