@@ -14,6 +14,8 @@ namespace SmileBook
         private static readonly Color BorderColor = Color.FromArgb(150, 166, 189);
         private static readonly Color TabBackColor = Color.FromArgb(222, 229, 238);
         private static readonly Color CloseHotColor = Color.FromArgb(213, 66, 22);
+        // Mono 的 TabControl 标签放不下时为真的内部属性；Windows 上没有它（为 null）。
+        private static readonly PropertyInfo ShowSlider = typeof(TabControl).GetProperty("ShowSlider", BindingFlags.Instance | BindingFlags.NonPublic);
 
         private Color _selectedColor = SystemColors.ControlText;
         private Font _selectedFont;
@@ -170,8 +172,7 @@ namespace SmileBook
             }
             // 标签放不下时，Mono 的 TabControl（其内部属性 ShowSlider 为真）在标签条右端留有两个 17 像素见方的
             // 滚动按钮，但自绘时它不画，要在这里画出来。Windows 的滚动按钮是子窗口，自己会画。
-            PropertyInfo slider = typeof(TabControl).GetProperty("ShowSlider", BindingFlags.Instance | BindingFlags.NonPublic);
-            if (slider != null && (bool)slider.GetValue(this, null))
+            if (ShowSlider != null && (bool)ShowSlider.GetValue(this, null))
             {
                 ControlPaint.DrawScrollButton(g, Width - 34, 1, 17, 17, ScrollButton.Left, ButtonState.Normal);
                 ControlPaint.DrawScrollButton(g, Width - 17, 1, 17, 17, ScrollButton.Right, ButtonState.Normal);
