@@ -47,6 +47,11 @@ namespace SmileBook
 			this.Close();
 		}
 
+		private void smileButton2_Click(object sender, System.EventArgs e)
+		{
+			this.Close();
+		}
+
 		#region Windows Form Designer generated code
 		/// <summary>
 		/// Clean up any resources being used.
@@ -99,6 +104,7 @@ namespace SmileBook
 			this.smileButton2.State = SmileBook.SmileButton.ButtonState.Normal;
 			this.smileButton2.TabIndex = 5;
 			this.smileButton2.Text = "取消";
+			this.smileButton2.Click += new System.EventHandler(this.smileButton2_Click);
 			// 
 			// btnCreate
 			// 

@@ -532,7 +532,7 @@ namespace SmileBook
         {
             string[] keywords = {"abstract","as","base","bool","break","byte","case",
             "catch","char","checked", "class","const","continue","decimal",
-            "default","delegate","do","double","else","enum","ecent","explicit","extern",
+            "default","delegate","do","double","else","enum","event","explicit","extern",
             "false","finally","fixed","float","for","foreach","get","goto","if","implicit",
             "in","int", "interface","internal","is","lock","long","namespace","new",
             "null","object","out","override","partial",

@@ -125,18 +125,17 @@ namespace SmileBook
 				// content needs no escaping. OLE DB binds parameters by position, not by the @doc
 				// name.
 				string sql="Update node SET document=@doc,modifytime=#"+System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")+"# where [name]='"+SqlText(Name)+"'";
-				OleDbConnection conn=new OleDbConnection(myDBO.connectionString);
-				conn.Open();
-				OleDbCommand cmd = new OleDbCommand(sql,myDBO.Connecting);  
-				cmd.Parameters.Add(new OleDbParameter("@doc", OleDbType.LongVarChar));  
-				cmd.Parameters["@doc"].Value = value;
-				if (cmd.ExecuteNonQuery() <= 0)
+				using (OleDbConnection conn=new OleDbConnection(myDBO.connectionString))
+				using (OleDbCommand cmd = new OleDbCommand(sql,myDBO.Connecting))
 				{
-                    MessageBox.Show(" 保持失败！");
+					conn.Open();
+					cmd.Parameters.Add(new OleDbParameter("@doc", OleDbType.LongVarChar));  
+					cmd.Parameters["@doc"].Value = value;
+					if (cmd.ExecuteNonQuery() <= 0)
+					{
+						MessageBox.Show(" 保持失败！");
+					}
 				}
-				conn.Close();
-				conn.Dispose();
-				cmd.Dispose();
             }
 		}
 
@@ -312,9 +311,8 @@ namespace SmileBook
 			}
 			set
 			{
-                // Stored as UTC with # delimiters, unlike DocumentText, which stamps local time. A
-                // reader must convert the value back to local time.
-                string sql="Update [node] Set [modifytime]=#"+value.ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss")+"# Where [name]='"+SqlText(Name)+"'";
+                // Stored as local time with # delimiters, as DocumentText stamps it.
+                string sql="Update [node] Set [modifytime]=#"+value.ToString("yyyy-MM-dd HH:mm:ss")+"# Where [name]='"+SqlText(Name)+"'";
 				if(myDBO.Update(sql)>0)
 					this.modefiTime=value;
 			}
@@ -342,9 +340,8 @@ namespace SmileBook
             }
             set
             {
-                // As with ModefiTime, the time is written in UTC and the field keeps the value in
-                // its original kind.
-                string sql = "Update [node] Set [browsetime]=#" + value.ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss") + "# Where [name]='" + SqlText(Name) + "'";
+                // As with ModefiTime, the time is written as local time.
+                string sql = "Update [node] Set [browsetime]=#" + value.ToString("yyyy-MM-dd HH:mm:ss") + "# Where [name]='" + SqlText(Name) + "'";
                 if (myDBO.Update(sql) > 0)
                     this.browseTime = value;
             }
@@ -463,7 +460,7 @@ namespace SmileBook
                 // Child rows become new Document objects. Setting their properties through the
                 // setters writes each value back to the database, and only objects whose name is
                 // not yet in Kernel.Documents are registered there.
-                string sql = "Select [name],[text],[type],[iconid],[protectedtype],[father] FROM [node] Where  [father]='" + SqlText(Name) + "' and [name] <> [father] ";
+                string sql = "Select [name],[text],[type],[iconid],[protectedtype],[father],[bookmark],[letterpaper] FROM [node] Where  [father]='" + SqlText(Name) + "' and [name] <> [father] ";
 				DataTable dt=new DataTable();
 				int tmpInt=-1;
 				if(myDBO.Selects(myDBO.Connecting,sql,ref dt)&&dt.Rows.Count>0)
@@ -480,6 +477,9 @@ namespace SmileBook
 						doc.IsEdit=false;
 						doc.IsOpen=false;
 						doc.ProtectedType=Kernel.ProtectedTypeFromString(dt.Rows[i]["protectedtype"].ToString());
+						doc.ParentName=dt.Rows[i]["father"].ToString();
+						doc.BookMark=Kernel.BookMarkFromString(dt.Rows[i]["bookmark"].ToString());
+						doc.LetterPaper=dt.Rows[i]["letterpaper"].ToString();
 						docs.Add(doc);
 						if(!Kernel.Documents.Contains(doc.Name))
 							Kernel.Documents.Add(doc);
@@ -515,7 +515,7 @@ namespace SmileBook
             get
             {
                 // Without ORDER BY, which child counts as first is left to the database.
-                string sql = "Select Top 1 [name],[text],[type],[iconid],[protectedtype],[father] FROM [node] Where  [father] ='"+SqlText(Name)+"' and [father]<> [name] ";
+                string sql = "Select Top 1 [name],[text],[type],[iconid],[protectedtype],[father],[bookmark],[letterpaper] FROM [node] Where  [father] ='"+SqlText(Name)+"' and [father]<> [name] ";
                 DataTable dt = new DataTable();
                 int tmpInt = -1;
                 if (myDBO.Selects(myDBO.Connecting, sql, ref dt) && dt.Rows.Count > 0)
@@ -528,6 +528,9 @@ namespace SmileBook
                     doc.IsEdit = false;
                     doc.IsOpen = false;
                     doc.ProtectedType = Kernel.ProtectedTypeFromString(dt.Rows[0]["protectedtype"].ToString());
+                    doc.ParentName = dt.Rows[0]["father"].ToString();
+                    doc.BookMark = Kernel.BookMarkFromString(dt.Rows[0]["bookmark"].ToString());
+                    doc.LetterPaper = dt.Rows[0]["letterpaper"].ToString();
                     if (!Kernel.Documents.Contains(doc.Name))
                         Kernel.Documents.Add(doc);
                     return doc ;
@@ -588,9 +591,10 @@ namespace SmileBook
         public int UpateDatabase()
         {
             // Rewrites every stored column from the in-memory values and returns the count of
-            // updated rows. penpath receives Brush.ToString(), the type name rather than the
+            // updated rows. A view-once document keeps the stored protection, since OnceView is
+            // never written. penpath receives Brush.ToString(), the type name rather than the
             // colour.
-            string sql = "Update [node] Set [text]='" + SqlText(Text) + "',[type]='" + Type + "',[iconid]=" + IconId + ",[protectedtype]='" + ProtectedType + "',[father]='" + SqlText(ParentName) + "',[bookmark]='" + BookMark.X + "," + BookMark.Y + "',[letterpaper]='" + SqlText(LetterPaper) + "',[penpath]='" + Brush.ToString() + "' WHERE [name]='" + SqlText(Name) + "'";
+            string sql = "Update [node] Set [text]='" + SqlText(Text) + "',[type]='" + Type + "',[iconid]=" + IconId + ",[protectedtype]=" + (protectedType == ProtectedType.OnceView ? "[protectedtype]" : "'" + protectedType + "'") + ",[father]='" + SqlText(ParentName) + "',[bookmark]='" + BookMark.X + "," + BookMark.Y + "',[letterpaper]='" + SqlText(LetterPaper) + "',[penpath]='" + Brush.ToString() + "' WHERE [name]='" + SqlText(Name) + "'";
             return myDBO.Update(sql);
         }
     }

@@ -22,7 +22,9 @@ namespace SmileBook
             }
             set
             {
-                // Writes only the hashtable; indexVSname is left unchanged.
+                // A new name is also given the next position, as Add does.
+                if (!DocumentList.ContainsKey(name))
+                    indexVSname.Add(name);
                 DocumentList[name] = value;
             }
         }

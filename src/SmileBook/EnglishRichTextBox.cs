@@ -25,6 +25,8 @@ namespace SmileBook
             {
                 components.Dispose();
             }
+            if (disposing)
+                conn.Dispose();
             base.Dispose(disposing);
         }
 
@@ -238,7 +240,8 @@ namespace SmileBook
         {
             InitializeComponent();
             _NodeName = nodeName;
-            // Opened once here and kept open for every suggestion lookup this control makes.
+            // Opened once here and kept open for every suggestion lookup this control makes, until
+            // the control is disposed.
             conn.Open();
 
         }
@@ -317,10 +320,11 @@ namespace SmileBook
             }
             if (showIntellisense && richTextBox1.TextLength > 0)
             {
-                int deIndex = richTextBox1.Text.LastIndexOf(' ');
-                if (deIndex < richTextBox1.TextLength - 1)
+                // The word looked up is the one just typed, from the last space before the caret.
+                int deIndex = richTextBox1.Text.LastIndexOf(' ', Math.Max(0, richTextBox1.SelectionStart - 1));
+                if (deIndex < richTextBox1.SelectionStart - 1)
                 {
-                    word = richTextBox1.Text.Substring(Math.Max(0, deIndex + 1));
+                    word = richTextBox1.Text.Substring(deIndex + 1, richTextBox1.SelectionStart - deIndex - 1);
                     dt.Clear();
                     if (SelectWords(word) && dt.Rows.Count > 0)
                     {
@@ -332,7 +336,7 @@ namespace SmileBook
                         {
                             previewWord.Items.Add(dt.Rows[i][0].ToString());
                         }
-                        previewWord.Location = new System.Drawing.Point(richTextBox1.GetPositionFromCharIndex(richTextBox1.Text.Length).X - word.Length * 7 + 3, richTextBox1.GetPositionFromCharIndex(richTextBox1.Text.Length).Y + 56);
+                        previewWord.Location = new System.Drawing.Point(richTextBox1.GetPositionFromCharIndex(richTextBox1.SelectionStart).X - word.Length * 7 + 3, richTextBox1.GetPositionFromCharIndex(richTextBox1.SelectionStart).Y + 56);
                         toolTip1.Active = true;
                         // Must become visible before the first item is selected.
                         // ItemSelectionChanged ignores changes while the list is hidden, so
@@ -363,9 +367,9 @@ namespace SmileBook
                 if (previewWord.Visible)
                 {
                     BeginPaint(richTextBox1);
-                    // The replacement assumes the typed fragment is the last word.Length
-                    // characters of the text, which is the same fragment TextChanged looked up.
-                    richTextBox1.Select(richTextBox1.TextLength - word.Length, word.Length);
+                    // The replacement takes the word.Length characters before the caret, which is
+                    // the same fragment TextChanged looked up.
+                    richTextBox1.Select(richTextBox1.SelectionStart - word.Length, word.Length);
                     string signreg = "";
                     string inputword = previewWord.SelectedItems[0].Text;
                     if (richTextBox1.SelectionStart > 1)
@@ -479,8 +483,8 @@ namespace SmileBook
             {
                 // Runs on key up, so the punctuation is already in the text. A space followed by
                 // the mark is swapped into the mark followed by a space. Example: "word ," becomes
-                // "word, ".
-                if (richTextBox1.SelectionStart > 1 && richTextBox1.Text.Substring(richTextBox1.SelectionStart - 2, 1) == " ")
+                // "word, ". The key's other character ("<", ">", "/", ":") is left as typed.
+                if (richTextBox1.SelectionStart > 1 && richTextBox1.Text.Substring(richTextBox1.SelectionStart - 2, 2) == " ,")
                 {
                     BeginPaint(richTextBox1);
                     richTextBox1.Select(richTextBox1.SelectionStart - 2, 2);
@@ -490,7 +494,7 @@ namespace SmileBook
             }
             else if (e.KeyCode == Keys.OemPeriod)
             {
-                if (richTextBox1.SelectionStart > 1 && richTextBox1.Text.Substring(richTextBox1.SelectionStart - 2, 1) == " ")
+                if (richTextBox1.SelectionStart > 1 && richTextBox1.Text.Substring(richTextBox1.SelectionStart - 2, 2) == " .")
                 {
                     BeginPaint(richTextBox1);
                     richTextBox1.Select(richTextBox1.SelectionStart - 2, 2);
@@ -501,7 +505,7 @@ namespace SmileBook
             }
             else if (e.KeyCode == Keys.OemQuestion)
             {
-                if (richTextBox1.SelectionStart > 1 && richTextBox1.Text.Substring(richTextBox1.SelectionStart - 2, 1) == " ")
+                if (richTextBox1.SelectionStart > 1 && richTextBox1.Text.Substring(richTextBox1.SelectionStart - 2, 2) == " ?")
                 {
                     BeginPaint(richTextBox1);
                     richTextBox1.Select(richTextBox1.SelectionStart - 2, 2);
@@ -511,7 +515,7 @@ namespace SmileBook
             }
             else if (e.KeyCode == Keys.OemSemicolon)
             {
-                if (richTextBox1.SelectionStart > 1 && richTextBox1.Text.Substring(richTextBox1.SelectionStart - 2, 1) == " ")
+                if (richTextBox1.SelectionStart > 1 && richTextBox1.Text.Substring(richTextBox1.SelectionStart - 2, 2) == " ;")
                 {
                     BeginPaint(richTextBox1);
                     richTextBox1.Select(richTextBox1.SelectionStart - 2, 2);

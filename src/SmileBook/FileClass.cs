@@ -25,7 +25,7 @@ namespace SmileBook
             // gives the date digits followed by 090507042.
             string newName, order;//name IS THE KEY OF A RECORD IN THE NODE TABLE,and IT IS UNIQUE
             //GENERATE name OF THE NEW FILE
-            DateTime now = DateTime.Now; newName = now.ToString("yyyyMMddhhmmssfff");
+            DateTime now = DateTime.Now; newName = now.ToString("yyyyMMddHHmmssfff");
             // "Tree" marks a top-level node. Such a node is stored with its own key as its father,
             // so a node whose father equals its name is a root.
             if (father == "Tree")//a new node's father attribute is set to its name,THEN THE TREEVIEW_CONTROL CAN RECOGNIZE TOP NODE

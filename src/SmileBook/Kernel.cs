@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 
 namespace SmileBook
@@ -36,7 +37,7 @@ namespace SmileBook
             get
             {
                 DocumentCollection docs = new DocumentCollection();
-                string sql = "Select [name],[text],[type],[iconid],[protectedtype],[father] FROM [node] Where [name]=[father]";
+                string sql = "Select [name],[text],[type],[iconid],[protectedtype],[father],[bookmark],[letterpaper] FROM [node] Where [name]=[father]";
                 DataTable dt = new DataTable();
                 int tmpInt = -1;
                 if (myDBO.Select(sql, ref dt))
@@ -51,6 +52,9 @@ namespace SmileBook
                         doc.IsEdit = false;
                         doc.IsOpen = false;
                         doc.ProtectedType = ProtectedTypeFromString(dt.Rows[i]["protectedtype"].ToString());
+                        doc.ParentName = dt.Rows[i]["father"].ToString();
+                        doc.BookMark = BookMarkFromString(dt.Rows[i]["bookmark"].ToString());
+                        doc.LetterPaper = dt.Rows[i]["letterpaper"].ToString();
                         docs.Add(doc);
                         if (!Documents.Contains(doc.Name))
                             Documents.Add(doc);
@@ -80,6 +84,18 @@ namespace SmileBook
                 if (t.ToString() == type)
                     return t;
             return ProtectedType.None;
+        }
+
+        /// <summary>
+        /// 数据库中的书签 "X,Y" 转为 Point，空或不认识的为 Point.Empty
+        /// </summary>
+        public static Point BookMarkFromString(string bookmark)
+        {
+            string[] xy = bookmark.Split(',');
+            int x, y;
+            if (xy.Length == 2 && int.TryParse(xy[0], out x) && int.TryParse(xy[1], out y))
+                return new Point(x, y);
+            return Point.Empty;
         }
 
         /// <summary>

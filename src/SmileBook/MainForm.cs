@@ -366,7 +366,7 @@ namespace SmileBook
         {
             // The name is a 17-digit UTC timestamp down to the millisecond. It keys the document
             // in Kernel.Documents and names the tree node.
-            Document doc = new Document(DateTime.Now.ToUniversalTime().ToString("yyyyMMddhhmmssfff"), "新书籍", DocumentType.Book, "", -1, "");
+            Document doc = new Document(DateTime.Now.ToUniversalTime().ToString("yyyyMMddHHmmssfff"), "新书籍", DocumentType.Book, "", -1, "");
 
             Kernel.Documents.Add(doc);
 
@@ -383,7 +383,7 @@ namespace SmileBook
         {
             if (smileTreeView1.SelectedNode != null)
             {
-                Document doc = new Document(DateTime.Now.ToUniversalTime().ToString("yyyyMMddhhmmssfff"), "新文本文档", DocumentType.TextBox, "", -1, smileTreeView1.SelectedNode.Name);
+                Document doc = new Document(DateTime.Now.ToUniversalTime().ToString("yyyyMMddHHmmssfff"), "新文本文档", DocumentType.TextBox, "", -1, smileTreeView1.SelectedNode.Name);
 
                 Kernel.Documents.Add(doc);
 
@@ -404,7 +404,7 @@ namespace SmileBook
         {
             if (smileTreeView1.SelectedNode != null)
             {
-                Document doc = new Document(DateTime.Now.ToUniversalTime().ToString("yyyyMMddhhmmssfff"), "新代码文档", DocumentType.CodeTextBox, "", -1, smileTreeView1.SelectedNode.Name);
+                Document doc = new Document(DateTime.Now.ToUniversalTime().ToString("yyyyMMddHHmmssfff"), "新代码文档", DocumentType.CodeTextBox, "", -1, smileTreeView1.SelectedNode.Name);
 
                 Kernel.Documents.Add(doc);
 
@@ -425,7 +425,7 @@ namespace SmileBook
         {
             if (smileTreeView1.SelectedNode != null)
             {
-                Document doc = new Document(DateTime.Now.ToUniversalTime().ToString("yyyyMMddhhmmssfff"), "新英文文档", DocumentType.EnglishTextBox, "", -1, smileTreeView1.SelectedNode.Name);
+                Document doc = new Document(DateTime.Now.ToUniversalTime().ToString("yyyyMMddHHmmssfff"), "新英文文档", DocumentType.EnglishTextBox, "", -1, smileTreeView1.SelectedNode.Name);
 
                 Kernel.Documents.Add(doc);
 
@@ -446,7 +446,7 @@ namespace SmileBook
         {
             if (smileTreeView1.SelectedNode != null)
             {
-                Document doc = new Document(DateTime.Now.ToUniversalTime().ToString("yyyyMMddhhmmssfff"), "新RTF 文档", DocumentType.RichTextBox, "", -1, smileTreeView1.SelectedNode.Name);
+                Document doc = new Document(DateTime.Now.ToUniversalTime().ToString("yyyyMMddHHmmssfff"), "新RTF 文档", DocumentType.RichTextBox, "", -1, smileTreeView1.SelectedNode.Name);
 
                 Kernel.Documents.Add(doc);
 
@@ -467,7 +467,7 @@ namespace SmileBook
         {
             if (smileTreeView1.SelectedNode != null)
             {
-                Document doc = new Document(DateTime.Now.ToUniversalTime().ToString("yyyyMMddhhmmssfff"), "新网页文档", DocumentType.WebBrowser, "", -1, smileTreeView1.SelectedNode.Name);
+                Document doc = new Document(DateTime.Now.ToUniversalTime().ToString("yyyyMMddHHmmssfff"), "新网页文档", DocumentType.WebBrowser, "", -1, smileTreeView1.SelectedNode.Name);
 
                 Kernel.Documents.Add(doc);
 
@@ -488,7 +488,7 @@ namespace SmileBook
         {
             if (smileTreeView1.SelectedNode != null)
             {
-                Document doc = new Document(DateTime.Now.ToUniversalTime().ToString("yyyyMMddhhmmssfff"), "新文件夹", DocumentType.Folder, "", -1, smileTreeView1.SelectedNode.Name);
+                Document doc = new Document(DateTime.Now.ToUniversalTime().ToString("yyyyMMddHHmmssfff"), "新文件夹", DocumentType.Folder, "", -1, smileTreeView1.SelectedNode.Name);
 
                 Kernel.Documents.Add(doc);
 
@@ -829,7 +829,7 @@ namespace SmileBook
                 {
                     try//尝试转到相关地址
                     {
-                        tb_word.Text = tb_word.Text.IndexOf("http://") == 0 ? this.tb_word.Text : "http://" + this.tb_word.Text;
+                        tb_word.Text = tb_word.Text.IndexOf("http://") == 0 || tb_word.Text.IndexOf("https://") == 0 ? this.tb_word.Text : "http://" + this.tb_word.Text;
                         this.RunPage(PageType.Internet, this.tb_word.Text, true);
                     }
                     catch
@@ -1045,11 +1045,13 @@ namespace SmileBook
         }
 
         /// <summary>
-        /// Closing the progress form by any route aborts the export thread.
+        /// Closing the progress form by any route aborts the export thread, and the next export
+        /// starts from a clean state.
         /// </summary>
         private void loadform_FormClosing(object sender, FormClosingEventArgs e)
         {
             th1.Abort();
+            compiling = false;
         }
 
         private void readHtml()
@@ -1064,13 +1066,15 @@ namespace SmileBook
             Directory.CreateDirectory(outputPath);
             // The worker thread opens its own connection instead of using myDBO.Connecting, which
             // the UI thread keeps using.
-            OleDbConnection sDB = new OleDbConnection(myDBO.connectionString);
-            sDB.Open();
-            // The outputing and compiling flags are raised in this order, and timer2 reads them to
-            // choose the progress text.
-            this.outputing = true;
-            this.outputHtml(selectName, sDB, outputPath);
-            sDB.Close();
+            // It is closed also when the thread is aborted or a write fails.
+            using (OleDbConnection sDB = new OleDbConnection(myDBO.connectionString))
+            {
+                sDB.Open();
+                // The outputing and compiling flags are raised in this order, and timer2 reads them
+                // to choose the progress text.
+                this.outputing = true;
+                this.outputHtml(selectName, sDB, outputPath);
+            }
             string path = Path.Combine(Application.StartupPath, "AppData\\CHM");
             ChmFile = new HtmlToChmClass(outputPath, ChmFileName, path);
             this.compiling = true;
@@ -1123,11 +1127,12 @@ namespace SmileBook
                 if ((sDB.Rows[0][2].ToString() != "Book") && (sDB.Rows[0][2].ToString() != "Folder"))
                 {
                     int i = 1;
-                    // A suffix is appended until the name is free in this folder, since two
-                    // sibling documents may share a title.
+                    // A numbered suffix goes before ".html" until the name is free in this folder,
+                    // since two sibling documents may share a title.
+                    string title = Path.GetFileNameWithoutExtension(fileName);
                     while (File.Exists(Path.Combine(outputPath, fileName)))
                     {
-                        fileName = fileName + "(" + i + ")";
+                        fileName = title + "(" + i + ").html";
                         i++;
                     }
                     DocumentType dt = Kernel.DocumentTypeFromString(sDB.Rows[0][2].ToString());

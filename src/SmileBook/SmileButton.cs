@@ -88,7 +88,8 @@ namespace SmileBook
 		}
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			using(Pen pBorder = new System.Drawing.Pen(new LinearGradientBrush(new Point(0,0),new Point(0,this.Height-1),TopBorderColor,BottomBorderColor)))
+			using(Brush bBorder = new LinearGradientBrush(new Point(0,0),new Point(0,this.Height-1),TopBorderColor,BottomBorderColor))
+			using(Pen pBorder = new System.Drawing.Pen(bBorder))
 			{
 				GraphicsPath path = new GraphicsPath();		
 				#region Border Path
@@ -123,6 +124,8 @@ namespace SmileBook
 					path.FillMode = System.Drawing.Drawing2D.FillMode.Winding;
 					e.Graphics.FillPath(bBack,path);	
 					e.Graphics.DrawPath(Pens.White,path);
+					bBack.Dispose();
+					path.Dispose();
 				}				
 				else if(State == ButtonState.MouseOn)
 				{
@@ -141,10 +144,16 @@ namespace SmileBook
 					Brush bBack = new LinearGradientBrush(new Point(0,0),new Point(0,this.Height),Color.FromArgb(250,250,250),Color.FromArgb(212,220,229));
 					path.FillMode = System.Drawing.Drawing2D.FillMode.Alternate;
 					e.Graphics.FillPath(bBack,path);	
-					e.Graphics.DrawPath(new Pen(new SolidBrush(Color.FromArgb(10,Color.Blue)),5),path);
-					e.Graphics.DrawPath(new Pen(new SolidBrush(Color.FromArgb(10,Color.Blue)),4),path);
-					e.Graphics.DrawPath(new Pen(new SolidBrush(Color.FromArgb(10,Color.Blue)),3),path);
-					e.Graphics.DrawPath(new Pen(new SolidBrush(Color.FromArgb(10,Color.Blue)),2),path);
+					bBack.Dispose();
+					using(Brush bGlow = new SolidBrush(Color.FromArgb(10,Color.Blue)))
+					using(Pen pGlow5 = new Pen(bGlow,5), pGlow4 = new Pen(bGlow,4), pGlow3 = new Pen(bGlow,3), pGlow2 = new Pen(bGlow,2))
+					{
+						e.Graphics.DrawPath(pGlow5,path);
+						e.Graphics.DrawPath(pGlow4,path);
+						e.Graphics.DrawPath(pGlow3,path);
+						e.Graphics.DrawPath(pGlow2,path);
+					}
+					path.Dispose();
 
 				}
 				else if(State == ButtonState.MouseDown)
@@ -164,6 +173,7 @@ namespace SmileBook
 					Brush bBackTop = new LinearGradientBrush(new Point(0,0),new Point(0,this.Height),Color.FromArgb(219,233,243),Color.FromArgb(206,222,238));
 					path.FillMode = System.Drawing.Drawing2D.FillMode.Winding;
 					e.Graphics.FillPath(bBackTop,path);	
+					bBackTop.Dispose();
 					path.Dispose();
 
 					path = new GraphicsPath();		
@@ -176,6 +186,7 @@ namespace SmileBook
 					Brush bBackBot = new LinearGradientBrush(new Point(0,0),new Point(0,this.Height),Color.FromArgb(196,215,235),Color.FromArgb(187,216,238));
 					path.FillMode = System.Drawing.Drawing2D.FillMode.Winding;
 					e.Graphics.FillPath(bBackBot,path);	
+					bBackBot.Dispose();
 					path.Dispose();
 				}
 				StringFormat sf = new StringFormat();
@@ -184,7 +195,8 @@ namespace SmileBook
 				sf.FormatFlags = StringFormatFlags.LineLimit;
 
 				e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
-				e.Graphics.DrawString(this.Text,this.Font,new SolidBrush(this.ForeColor),new Rectangle(0,0,this.Width-1,this.Height-1),sf);
+				using(Brush bText = new SolidBrush(this.ForeColor))
+					e.Graphics.DrawString(this.Text,this.Font,bText,new Rectangle(0,0,this.Width-1,this.Height-1),sf);
 				sf.Dispose();
 				e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
 			}	

@@ -109,8 +109,11 @@ namespace SmileBook
                     g.DrawImage(SmileBook.Properties.Resources.smilebook, new RectangleF(0, 0, this.Width, RowHeight * 3.154f));
                     g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                     /*头部*/
-                    g.DrawString(ShowTime.Year.ToString(), new Font("Arial", 12f, FontStyle.Bold), new SolidBrush(Color.FromArgb(150, Color.White)), new RectangleF(0, 0, this.Width-60, this.Height * 0.3f + 5), stringFormat);
-                    g.DrawString(ShowTime.Month.ToString(), new Font("Arial", 24f, FontStyle.Bold), new SolidBrush(Color.White), new PointF(this.Width-50, (int)(this.Height * 0.3f - 30)));
+                    using (Font yearFont = new Font("Arial", 12f, FontStyle.Bold))
+                    using (Brush yearBrush = new SolidBrush(Color.FromArgb(150, Color.White)))
+                        g.DrawString(ShowTime.Year.ToString(), yearFont, yearBrush, new RectangleF(0, 0, this.Width-60, this.Height * 0.3f + 5), stringFormat);
+                    using (Font monthFont = new Font("Arial", 24f, FontStyle.Bold))
+                        g.DrawString(ShowTime.Month.ToString(), monthFont, Brushes.White, new PointF(this.Width-50, (int)(this.Height * 0.3f - 30)));
                     // From here the shared format stays centred. PaintSelectCell and
                     // PaintNormalCell reuse it, so they depend on OnPaint having run.
                     stringFormat.Alignment = StringAlignment.Center;
@@ -149,12 +152,15 @@ namespace SmileBook
                         //画数字
                         g.DrawString(i.ToString(), this.Font, Brushes.Gray, new RectangleF(ColumnWidth * column, RowHeight * (row + 4), ColumnWidth, RowHeight), stringFormat);
                         //画农历
-                        if (Width > 550) g.DrawString(cci.LunarDayText == "初一" ? (cci.LunarMonthText + "月") : cci.LunarDayText, new Font("宋体", 9f, FontStyle.Regular), Brushes.Gray, new RectangleF(ColumnWidth * (column + 1) - 30, RowHeight * (row + 5) - 20, 30, 20));
+                        if (Width > 550)
+                            using (Font lunarFont = new Font("宋体", 9f, FontStyle.Regular))
+                                g.DrawString(cci.LunarDayText == "初一" ? (cci.LunarMonthText + "月") : cci.LunarDayText, lunarFont, Brushes.Gray, new RectangleF(ColumnWidth * (column + 1) - 30, RowHeight * (row + 5) - 20, 30, 20));
                         // Today is framed only when the shown year and month are also the current
                         // ones.
                         if (i == DateTime.Now.Day && DateTime.Now.Year==ShowTime.Year && DateTime.Now.Month==ShowTime.Month)
                         {
-                            g.DrawRectangle(new Pen(Color.Firebrick, 2f), ColumnWidth * column, RowHeight * (row + 4), ColumnWidth, RowHeight);
+                            using (Pen todayPen = new Pen(Color.Firebrick, 2f))
+                                g.DrawRectangle(todayPen, ColumnWidth * column, RowHeight * (row + 4), ColumnWidth, RowHeight);
                         }
                         g.Save();
                     }
@@ -178,7 +184,7 @@ namespace SmileBook
                 {
                     if (this.DayFromCell(SelectCell) <= DateTime.DaysInMonth(ShowTime.Year, ShowTime.Month))
                     {
-                        this.PaintNormalCell(this.CreateGraphics(), SelectCell);
+                        using (Graphics g = this.CreateGraphics()) this.PaintNormalCell(g, SelectCell);
                     }
                 }
                 SelectCell = cell;
@@ -186,7 +192,7 @@ namespace SmileBook
                 {
                     if (this.DayFromCell(cell) <= DateTime.DaysInMonth(ShowTime.Year, ShowTime.Month))
                     {
-                        this.PaintSelectCell(this.CreateGraphics(), cell);
+                        using (Graphics g = this.CreateGraphics()) this.PaintSelectCell(g, cell);
                     }
                 }
             }
@@ -204,7 +210,7 @@ namespace SmileBook
                 {
                     if (this.DayFromCell(SelectCell) <= DateTime.DaysInMonth(ShowTime.Year, ShowTime.Month))
                     {
-                        this.PaintNormalCell(this.CreateGraphics(), SelectCell);
+                        using (Graphics g = this.CreateGraphics()) this.PaintNormalCell(g, SelectCell);
                     }
                 }
                 SelectCell = cell;
@@ -212,7 +218,7 @@ namespace SmileBook
                 {
                     if (this.DayFromCell(cell) <= DateTime.DaysInMonth(ShowTime.Year, ShowTime.Month))
                     {
-                        this.PaintSelectCell(this.CreateGraphics(), cell);
+                        using (Graphics g = this.CreateGraphics()) this.PaintSelectCell(g, cell);
                         DateTime dtime = new DateTime(ShowTime.Year, ShowTime.Month, this.DayFromCell(cell));
                        string sql = "Select [note] from DayNote where day=#" + dtime.ToString("yyyy-MM-dd") + "#";
                         dt.Clear();
@@ -277,7 +283,9 @@ namespace SmileBook
             // Moves the rectangle to the same bottom-right 30x20 lunar box that OnPaint uses.
             rect.Offset(ColumnWidth - 30, RowHeight - 20);
             rect.Size = new SizeF(30, 20);
-            if (Width > 550) g.DrawString(cci.LunarDayText == "初一" ? (cci.LunarMonthText + "月") : cci.LunarDayText, new Font("宋体", 9f, FontStyle.Regular), Brushes.Gray, rect);
+            if (Width > 550)
+                using (Font lunarFont = new Font("宋体", 9f, FontStyle.Regular))
+                    g.DrawString(cci.LunarDayText == "初一" ? (cci.LunarMonthText + "月") : cci.LunarDayText, lunarFont, Brushes.Gray, rect);
         }
         private void PaintNormalCell(Graphics g, Cell cell)
         {
@@ -288,7 +296,9 @@ namespace SmileBook
             ChineseCalendarInfo cci = new ChineseCalendarInfo(new DateTime(ShowTime.Year, ShowTime.Month, day));
             rect.Offset(ColumnWidth - 30, RowHeight - 20);
             rect.Size = new SizeF(30, 20);
-            if (Width > 550) g.DrawString(cci.LunarDayText == "初一" ? (cci.LunarMonthText + "月") : cci.LunarDayText, new Font("宋体", 9f, FontStyle.Regular), Brushes.Gray, rect);
+            if (Width > 550)
+                using (Font lunarFont = new Font("宋体", 9f, FontStyle.Regular))
+                    g.DrawString(cci.LunarDayText == "初一" ? (cci.LunarMonthText + "月") : cci.LunarDayText, lunarFont, Brushes.Gray, rect);
         }
         public RectangleF RectangleFromCell(Cell cell)
         {

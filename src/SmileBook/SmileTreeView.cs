@@ -189,7 +189,8 @@ namespace SmileBook
 
                         //BMP作为中间层，是为了给文本上抗锯齿
 
-                        g.DrawString(e.Node.Text, this.SelectNodeFont, new SolidBrush(this.SelectNodeForeColor), new Rectangle(Indent * e.Node.Level + AllNodeIndent + NodeImageWidth, 4, this.Width - Indent * e.Node.Level - AllNodeIndent - NodeImageWidth, e.Node.Bounds.Height - 4), stringFormat);
+                        using (Brush textBrush = new SolidBrush(this.SelectNodeForeColor))
+                            g.DrawString(e.Node.Text, this.SelectNodeFont, textBrush, new Rectangle(Indent * e.Node.Level + AllNodeIndent + NodeImageWidth, 4, this.Width - Indent * e.Node.Level - AllNodeIndent - NodeImageWidth, e.Node.Bounds.Height - 4), stringFormat);
 
                         if (this.ImageList != null)
                         {
@@ -222,7 +223,8 @@ namespace SmileBook
 
                             g.DrawImage(Properties.Resources.TreeViewMouseOnRight, this.Width - Properties.Resources.TreeViewMouseOnRight.Width, 0);
 
-                            g.DrawString(e.Node.Text, this.NormalNodeFont, new SolidBrush(this.NormalNodeForeColor), new Rectangle(Indent * e.Node.Level + AllNodeIndent + NodeImageWidth, 4, this.Width - Indent * e.Node.Level - AllNodeIndent - NodeImageWidth, e.Node.Bounds.Height - 4), stringFormat);
+                            using (Brush textBrush = new SolidBrush(this.NormalNodeForeColor))
+                                g.DrawString(e.Node.Text, this.NormalNodeFont, textBrush, new Rectangle(Indent * e.Node.Level + AllNodeIndent + NodeImageWidth, 4, this.Width - Indent * e.Node.Level - AllNodeIndent - NodeImageWidth, e.Node.Bounds.Height - 4), stringFormat);
 
                             if (this.ImageList != null)
                             {
@@ -250,7 +252,8 @@ namespace SmileBook
                                 g.FillRectangle(brush, new Rectangle(0, 0, this.Width, e.Node.Bounds.Height));
                             }
 
-                            g.DrawString(e.Node.Text, this.NormalNodeFont, new SolidBrush(this.NormalNodeForeColor), new Rectangle(Indent * e.Node.Level + AllNodeIndent + NodeImageWidth, 4, this.Width - Indent * e.Node.Level - AllNodeIndent - NodeImageWidth, e.Node.Bounds.Height - 4), stringFormat);
+                            using (Brush textBrush = new SolidBrush(this.NormalNodeForeColor))
+                                g.DrawString(e.Node.Text, this.NormalNodeFont, textBrush, new Rectangle(Indent * e.Node.Level + AllNodeIndent + NodeImageWidth, 4, this.Width - Indent * e.Node.Level - AllNodeIndent - NodeImageWidth, e.Node.Bounds.Height - 4), stringFormat);
 
                             if (this.ImageList != null)
                             {
@@ -300,7 +303,8 @@ namespace SmileBook
                         g.FillRectangle(brush, new Rectangle(0, LastMouseOnNode.Bounds.Y, this.Width, LastMouseOnNode.Bounds.Height));
                     }
 
-                    g.DrawString(LastMouseOnNode.Text, NormalNodeFont, new SolidBrush(this.NormalNodeForeColor), new Rectangle(Indent * LastMouseOnNode.Level + AllNodeIndent + NodeImageWidth, LastMouseOnNode.Bounds.Top + 4, this.Width - Indent * LastMouseOnNode.Level - AllNodeIndent - NodeImageWidth, LastMouseOnNode.Bounds.Height-4), stringFormat);
+                    using (Brush textBrush = new SolidBrush(this.NormalNodeForeColor))
+                        g.DrawString(LastMouseOnNode.Text, NormalNodeFont, textBrush, new Rectangle(Indent * LastMouseOnNode.Level + AllNodeIndent + NodeImageWidth, LastMouseOnNode.Bounds.Top + 4, this.Width - Indent * LastMouseOnNode.Level - AllNodeIndent - NodeImageWidth, LastMouseOnNode.Bounds.Height-4), stringFormat);
 
                     if (this.ImageList != null)
                     {
@@ -328,7 +332,8 @@ namespace SmileBook
                     g.DrawImage(Properties.Resources.TreeViewMouseOnRight, this.Width - Properties.Resources.TreeViewMouseOnRight.Width, MouseNode.Bounds.Y);
 
 
-                    g.DrawString(MouseNode.Text, NormalNodeFont, new SolidBrush(this.NormalNodeForeColor), new Rectangle(Indent * MouseNode.Level + AllNodeIndent + NodeImageWidth, MouseNode.Bounds.Top + 4, this.Width - Indent * MouseNode.Level - AllNodeIndent - NodeImageWidth, MouseNode.Bounds.Height - 4), stringFormat);
+                    using (Brush textBrush = new SolidBrush(this.NormalNodeForeColor))
+                        g.DrawString(MouseNode.Text, NormalNodeFont, textBrush, new Rectangle(Indent * MouseNode.Level + AllNodeIndent + NodeImageWidth, MouseNode.Bounds.Top + 4, this.Width - Indent * MouseNode.Level - AllNodeIndent - NodeImageWidth, MouseNode.Bounds.Height - 4), stringFormat);
 
                     if (this.ImageList != null)
                     {
@@ -405,7 +410,8 @@ namespace SmileBook
 
         /// <summary>
         /// When the mouse leaves the control, the last hovered node is repainted with the normal
-        /// skin unless it is the ShowNodeName node; LastMouseOnNode is not cleared here.
+        /// skin unless it is the ShowNodeName node, and LastMouseOnNode is cleared so that coming
+        /// back onto the same node shows its hover skin again.
         /// </summary>
         private void SmileTreeView_MouseLeave(object sender, EventArgs e)
         {
@@ -420,7 +426,8 @@ namespace SmileBook
                         g.FillRectangle(brush, new Rectangle(0, this.LastMouseOnNode.Bounds.Y, this.Width, LastMouseOnNode.Bounds.Height));
                     }
 
-                    g.DrawString(LastMouseOnNode.Text, NormalNodeFont, new SolidBrush(this.NormalNodeForeColor), new Rectangle(Indent * this.LastMouseOnNode.Level + AllNodeIndent + NodeImageWidth, this.LastMouseOnNode.Bounds.Top + 4, this.Width - Indent * this.LastMouseOnNode.Level - AllNodeIndent - NodeImageWidth, this.LastMouseOnNode.Bounds.Height-4), stringFormat);
+                    using (Brush textBrush = new SolidBrush(this.NormalNodeForeColor))
+                        g.DrawString(LastMouseOnNode.Text, NormalNodeFont, textBrush, new Rectangle(Indent * this.LastMouseOnNode.Level + AllNodeIndent + NodeImageWidth, this.LastMouseOnNode.Bounds.Top + 4, this.Width - Indent * this.LastMouseOnNode.Level - AllNodeIndent - NodeImageWidth, this.LastMouseOnNode.Bounds.Height-4), stringFormat);
 
                     if (this.ImageList != null)
                     {
@@ -435,6 +442,7 @@ namespace SmileBook
                     }
                 }
             }
+            this.LastMouseOnNode = null;
         }
 
         private void SmileTreeView_MouseDown(object sender, MouseEventArgs e)
@@ -460,7 +468,8 @@ namespace SmileBook
                     g.DrawImage(Properties.Resources.TreeViewSelectedNodeBackGroundRight, this.Width - Properties.Resources.TreeViewSelectedNodeBackGroundRight.Width, MouseNode.Bounds.Y);
                     // The pressed node uses the selected background but the normal font and
                     // colour.
-                    g.DrawString(MouseNode.Text, NormalNodeFont, new SolidBrush(this.NormalNodeForeColor), new Rectangle(Indent * MouseNode.Level + AllNodeIndent + NodeImageWidth, MouseNode.Bounds.Top + 4, this.Width - Indent * MouseNode.Level - AllNodeIndent - NodeImageWidth, MouseNode.Bounds.Height-4), stringFormat);
+                    using (Brush textBrush = new SolidBrush(this.NormalNodeForeColor))
+                        g.DrawString(MouseNode.Text, NormalNodeFont, textBrush, new Rectangle(Indent * MouseNode.Level + AllNodeIndent + NodeImageWidth, MouseNode.Bounds.Top + 4, this.Width - Indent * MouseNode.Level - AllNodeIndent - NodeImageWidth, MouseNode.Bounds.Height-4), stringFormat);
 
                     if (this.ImageList != null)
                     {

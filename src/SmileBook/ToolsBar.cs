@@ -96,11 +96,12 @@ namespace SmileBook
             {
                 Image image = SmileBook.Properties.Resources.GroupBasicText;
                 using (Graphics graphics = Graphics.FromImage(image))
+                using (Brush brush = new SolidBrush(Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].ForeColor))
                 {
                     // Draws a 16×4 swatch at (0,12) over the resource image, filled with the
                     // current document's ForeColor. The other two colour images draw the same
                     // rectangle with their own colour.
-                    graphics.FillRectangle(new SolidBrush(Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].ForeColor), new Rectangle(0, 12, 0x10, 4));
+                    graphics.FillRectangle(brush, new Rectangle(0, 12, 0x10, 4));
                     graphics.Save();
                 }
                 return image;
@@ -113,8 +114,9 @@ namespace SmileBook
             {
                 Image image = SmileBook.Properties.Resources.TextHighlightColorPicker;
                 using (Graphics graphics = Graphics.FromImage(image))
+                using (Brush brush = new SolidBrush(Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].HightLightColor))
                 {
-                    graphics.FillRectangle(new SolidBrush(Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].HightLightColor), new Rectangle(0, 12, 0x10, 4));
+                    graphics.FillRectangle(brush, new Rectangle(0, 12, 0x10, 4));
                     graphics.Save();
                 }
                 return image;
@@ -127,8 +129,9 @@ namespace SmileBook
             {
                 Image image = SmileBook.Properties.Resources.FontFillBackColorPicker;
                 using (Graphics graphics = Graphics.FromImage(image))
+                using (Brush brush = new SolidBrush(Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].BackColor))
                 {
-                    graphics.FillRectangle(new SolidBrush(Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].BackColor), new Rectangle(0, 12, 0x10, 4));
+                    graphics.FillRectangle(brush, new Rectangle(0, 12, 0x10, 4));
                     graphics.Save();
                 }
                 return image;
@@ -141,9 +144,12 @@ namespace SmileBook
         /// </summary>
         public void RefreshButton()
         {
+            Image[] old = { this.btnFontColor.Image, this.btnFontBackColor.Image, this.btnDocumentBackGround.Image };
             this.btnFontColor.Image = this.ForeColorImage;
             this.btnFontBackColor.Image = this.HightLightColorImage;
             this.btnDocumentBackGround.Image = this.BackColorImage;
+            foreach (Image image in old)
+                image.Dispose();
             // Only the check mark is cleared here. The tab's cursor and AllowNavigation, set by
             // btnClearElement_Click, stay as they were.
             this.btnClearElement.Checked = false;
@@ -225,6 +231,7 @@ namespace SmileBook
                     {
                         ((RichTextBox)((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SaveFile(dialog.FileName);
                     }
+                    dialog.Dispose();
                     break;
                 }
             }
@@ -333,7 +340,7 @@ namespace SmileBook
             switch (Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].Type)
             {
                 case DocumentType.WebBrowser:
-                    ((WebBrowser) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Document.ExecCommand("JustifyLeft", false, null);
+                    ((WebBrowser) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Document.ExecCommand("InsertUnorderedList", false, null);
                     break;
 
                 case DocumentType.RichTextBox:
@@ -347,12 +354,27 @@ namespace SmileBook
             switch (Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].Type)
             {
                 case DocumentType.WebBrowser:
-                    ((WebBrowser) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Document.ExecCommand("JustifyLeft", false, null);
+                    ((WebBrowser) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Document.ExecCommand("InsertOrderedList", false, null);
                     break;
 
                 case DocumentType.RichTextBox:
-                    ((RichTextBox)((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Cut();
+                {
+                    // The rich text box has no numbered lists, so each paragraph that the selection
+                    // touches gets its number written in front ("1. ", "2. ", ...), the last one
+                    // first so that the places of those before it stay.
+                    RichTextBox selectedControl = (RichTextBox)((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl;
+                    int end = selectedControl.SelectionStart + selectedControl.SelectionLength;
+                    string[] lines = selectedControl.Text.Substring(0, end).Split('\n');
+                    int first = selectedControl.Text.Substring(0, selectedControl.SelectionStart).Split('\n').Length - 1;
+                    for (int line = lines.Length - 1; line >= first; line--)
+                    {
+                        end -= lines[line].Length;
+                        selectedControl.Select(end, 0);
+                        selectedControl.SelectedText = (line - first + 1) + ". ";
+                        end--;
+                    }
                     break;
+                }
             }
         }
 
@@ -423,12 +445,14 @@ namespace SmileBook
                 case DocumentType.RichTextBox:
                 {
                     RichTextBox selectedControl = (RichTextBox)((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl;
-                    string name = ((RichTextBox)((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont.Name;
-                    float size = ((RichTextBox)((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont.Size;
+                    // A selection over several fonts has no SelectionFont; it takes the box's font.
+                    Font font = selectedControl.SelectionFont ?? selectedControl.Font;
+                    string name = font.Name;
+                    float size = font.Size;
                     // The new style is Bold or Regular alone, so toggling bold drops any italic,
                     // underline or strikeout on the selection. The italic, underline and strikeout
                     // buttons follow the same rule for their own style.
-                    FontStyle style = !((RichTextBox)((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont.Bold ? FontStyle.Bold : FontStyle.Regular;
+                    FontStyle style = !font.Bold ? FontStyle.Bold : FontStyle.Regular;
                     selectedControl.SelectionFont = new Font(name, size, style);
                     break;
                 }
@@ -444,8 +468,12 @@ namespace SmileBook
                     break;
 
                 case DocumentType.RichTextBox:
-                    ((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont = new Font(((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont.Name, ((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont.Size, !((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont.Italic ? FontStyle.Italic : FontStyle.Regular);
+                {
+                    RichTextBox selectedControl = (RichTextBox)((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl;
+                    Font font = selectedControl.SelectionFont ?? selectedControl.Font;
+                    selectedControl.SelectionFont = new Font(font.Name, font.Size, !font.Italic ? FontStyle.Italic : FontStyle.Regular);
                     break;
+                }
             }
         }
 
@@ -458,8 +486,12 @@ namespace SmileBook
                     break;
 
                 case DocumentType.RichTextBox:
-                    ((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont = new Font(((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont.Name, ((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont.Size, !((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont.Underline ? FontStyle.Underline : FontStyle.Regular);
+                {
+                    RichTextBox selectedControl = (RichTextBox)((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl;
+                    Font font = selectedControl.SelectionFont ?? selectedControl.Font;
+                    selectedControl.SelectionFont = new Font(font.Name, font.Size, !font.Underline ? FontStyle.Underline : FontStyle.Regular);
                     break;
+                }
             }
         }
 
@@ -472,8 +504,12 @@ namespace SmileBook
                     break;
 
                 case DocumentType.RichTextBox:
-                    ((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont = new Font(((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont.Name, ((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont.Size, !((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont.Strikeout ? FontStyle.Strikeout : FontStyle.Regular);
+                {
+                    RichTextBox selectedControl = (RichTextBox)((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl;
+                    Font font = selectedControl.SelectionFont ?? selectedControl.Font;
+                    selectedControl.SelectionFont = new Font(font.Name, font.Size, !font.Strikeout ? FontStyle.Strikeout : FontStyle.Regular);
                     break;
+                }
             }
         }
 
@@ -649,11 +685,13 @@ namespace SmileBook
                     {
                         // The image is read back from the path given to the dialog, so an OK
                         // result assumes a file is there. Image.FromFile throws if it is not.
-                        Image image1 = Image.FromFile(str2);
-                        // Pasting through the clipboard replaces whatever the user had copied with
-                        // the screenshot.
-                        Clipboard.SetDataObject(image1);
-                        ((RichTextBox)((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Paste(DataFormats.GetFormat(DataFormats.Bitmap));
+                        using (Image image1 = Image.FromFile(str2))
+                        {
+                            // Pasting through the clipboard replaces whatever the user had copied
+                            // with the screenshot; the clipboard keeps a copy of its own.
+                            Clipboard.SetDataObject(image1, true);
+                            ((RichTextBox)((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Paste(DataFormats.GetFormat(DataFormats.Bitmap));
+                        }
                     }
                     break;
                 }

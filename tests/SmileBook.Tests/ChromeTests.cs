@@ -201,6 +201,14 @@ namespace SmileBook.Tests
                 Assert.Empty(modals.Select(m => m.GetType().Name + " " + m.Text));
                 dialog.Dispose();
             }
+            // The add-mail dialog's 取消 button closes it too.
+            using (AddMail mail = new AddMail())
+            {
+                mail.Show();
+                Call(Field<SmileButton>(mail, "smileButton2"), "OnClick", EventArgs.Empty);
+                Assert.False(mail.Visible);
+                Assert.Equal(DialogResult.Cancel, mail.DialogResult);
+            }
         }
 
         [Fact]

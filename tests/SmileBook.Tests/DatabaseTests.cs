@@ -112,6 +112,8 @@ namespace SmileBook.Tests
             };
             foreach (string kind in kinds.Keys)
                 Rename(f, Menu(f, kind, book), "it's #" + kind);
+            Kernel.Documents[book.LastNode.Name].LetterPaper = "paper.jpg";
+            string lastChild = book.LastNode.Name;
 
             f = Restart(f);
 
@@ -127,6 +129,14 @@ namespace SmileBook.Tests
                 Assert.True(kinds.ContainsKey(kind), child.Text);
                 Assert.Equal(kinds[kind], Kernel.Documents[child.Name].Type);
             }
+
+            // Loaded documents written back keep their place in the tree and their letter paper.
+            foreach (TreeNode node in book.Nodes.Cast<TreeNode>().Concat(new[] { book }))
+                Kernel.Documents[node.Name].UpateDatabase();
+            f = Restart(f);
+            Expand(f, Tree(f).Nodes[0]);
+            Assert.Equal(kinds.Count, Tree(f).Nodes[0].Nodes.Count);
+            Assert.Equal("paper.jpg", Kernel.Documents[lastChild].LetterPaper);
         }
 
         [Fact]
@@ -244,6 +254,17 @@ namespace SmileBook.Tests
             Assert.False(f.NextPageEnable);
             Call(f, "MainForm_LastPage_Click", f, EventArgs.Empty);
             Assert.Equal("TabPage" + one.Name, f.mutiWebbrowser1.SelectedTabPage.Name);
+        }
+
+        [Fact]
+        public void DocumentsSetByName_AreReachedByPositionToo()
+        {
+            DocumentCollection docs = new DocumentCollection();
+            docs.Add(new Document("a"));
+            docs["b"] = new Document("b");
+            docs["a"] = new Document("a");
+            Assert.Equal(2, docs.Count);
+            Assert.Equal(new[] { "a", "b" }, new[] { docs[0].Name, docs[1].Name });
         }
 
         [Fact]

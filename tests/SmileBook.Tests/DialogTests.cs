@@ -119,6 +119,9 @@ namespace SmileBook.Tests
             Click(de, "button1_Click", "secret77");
             Assert.Equal(DialogResult.OK, de.DialogResult);
             Assert.Equal(body, Kernel.DeCypherDocumentText);
+            // Writing the document back keeps the stored protection and the view-once state.
+            Kernel.Documents[node.Name].UpateDatabase();
+            Assert.Equal(ProtectedType.DES, StoredProtection(node));
             // ShowUserDocument opens the tab because the protection now reads other than DES...
             Assert.Equal(ProtectedType.OnceView, Kernel.Documents[node.Name].ProtectedType);
             // ...and the next opening finds it DES again, with the body still encrypted.

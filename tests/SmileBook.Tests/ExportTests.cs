@@ -56,6 +56,7 @@ namespace SmileBook.Tests
             new Document(id, "书" + id, DocumentType.Book, "", 0, "");
             new Document(id + "f", "文件夹", DocumentType.Folder, "", 4, id);
             new Document(id + "t", "文本", DocumentType.TextBox, "plain text page", 2, id + "f");
+            new Document(id + "u", "文本", DocumentType.TextBox, "same title", 2, id + "f");
             new Document(id + "r", "格式", DocumentType.RichTextBox, ChineseRtf, 2, id);
             new Document(id + "c", "C#代码", DocumentType.CodeTextBox, @"{\rtf1\ansi int x = 1;\par}", 2, id + "f");
             string chm = Path.Combine(dir, "book.chm");
@@ -66,7 +67,9 @@ namespace SmileBook.Tests
             Assert.Contains("/书" + id + "/格式.html", list);
             Assert.Contains("/书" + id + "/文件夹/文本.html", list);
             Assert.Contains("/书" + id + "/文件夹/C＃代码.html", list);
-            Assert.Equal(3, CountOf(list, ".html"));
+            // A second document of the same title gets a numbered page of its own.
+            Assert.Contains("/书" + id + "/文件夹/文本(1).html", list);
+            Assert.Equal(4, CountOf(list, ".html"));
             // The RTF-backed documents are pages of HTML holding their text.
             Assert.Contains("中文 rtf page", Extract(chm, "/书" + id + "/格式.html"));
             Assert.Contains("int x = 1;", Extract(chm, "/书" + id + "/文件夹/C＃代码.html"));

@@ -188,11 +188,18 @@ namespace SmileBook.Tests
         {
             Click(NewNode(DocumentType.EnglishTextBox, ""));
             EditOrSave();
-            RichTextBox box = Inner(form.mutiWebbrowser1.SelectedControl);
-            box.Text = "the";
-            ListView suggestions = Field<ListView>(form.mutiWebbrowser1.SelectedControl, "previewWord");
+            Control editor = form.mutiWebbrowser1.SelectedControl;
+            RichTextBox box = Inner(editor);
+            // Typed in the middle of the text: the word before the caret is looked up and replaced.
+            box.Text = "see  end";
+            box.Select(4, 0);
+            box.SelectedText = "the";
+            ListView suggestions = Field<ListView>(editor, "previewWord");
             Assert.True(suggestions.Visible);
             Assert.All(suggestions.Items.Cast<ListViewItem>(), i => Assert.StartsWith("the", i.Text, StringComparison.OrdinalIgnoreCase));
+            string chosen = suggestions.SelectedItems[0].Text;
+            Call(editor, "richTextBox1_KeyDown", box, new KeyEventArgs(Keys.Space));
+            Assert.Equal("see " + chosen + " end", box.Text);
         }
 
         [Theory]
@@ -231,12 +238,22 @@ namespace SmileBook.Tests
             }
             box.Select(0, 9);
             Assert.True(box.SelectionFont.Strikeout);
+            // A selection over two fonts takes the style as a whole.
+            box.Select(0, 14);
+            Field<ToolStripButton>(bar, "btnBold").PerformClick();
+            Assert.True(box.SelectionFont.Bold);
             Field<ToolStripSplitButton>(bar, "btnFontColor").PerformButtonClick();
             Assert.Equal(Kernel.Documents[form.mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].ForeColor.ToArgb(), box.SelectionColor.ToArgb());
             Field<ToolStripButton>(bar, "btnAlignCenter").PerformClick();
             Assert.Equal(HorizontalAlignment.Center, box.SelectionAlignment);
             // Mono's RichTextBox keeps no bullets, so only the click is made here.
             Field<ToolStripButton>(bar, "btnItemSign").PerformClick();
+            // Numbering keeps the text and numbers each paragraph the selection touches.
+            box.Select(14, 0);
+            box.SelectedText = "\nsecond";
+            box.Select(3, 15);
+            Field<ToolStripButton>(bar, "btnNumberSign").PerformClick();
+            Assert.StartsWith("1. formatted text\n2. second", box.Text);
 
             // Saving from the toolbar ends editing and hides it.
             Field<ToolStripButton>(bar, "btnSave").PerformClick();
@@ -364,6 +381,11 @@ namespace SmileBook.Tests
             form.RunPage(PageType.Internet, "http://example.com/", false);
             Assert.Equal("NonNodehttp://example.com/", form.mutiWebbrowser1.SelectedTabPage.Name);
             Assert.IsType<WebBrowser>(form.mutiWebbrowser1.SelectedControl);
+            // A secure address typed in the search box keeps its own scheme.
+            Field<ToolStripMenuItem>(form, "打开互联网ToolStripMenuItem").PerformClick();
+            Field<TextBox>(form, "tb_word").Text = "https://example.com/";
+            Call(form, "MainForm_Search_Click", form, EventArgs.Empty);
+            Assert.Equal("NonNodehttps://example.com/", form.mutiWebbrowser1.SelectedTabPage.Name);
         }
     }
 }
