@@ -302,10 +302,10 @@ namespace SmileScreenShot
                     // Copies the live screen from just past the click to the selection's
                     // bottom-right corner and stores it as tempTextBackGround.jpg in the startup
                     // folder at quality 100. The width is the selection's right edge minus the
-                    // click X: for a selection spanning 100 to 400, a click at 250 gives 150. The
-                    // copy is taken from the screen as it is now, so it shows the overlay as
-                    // currently painted.
-                    using (Bitmap map = new Bitmap(this.selectedRect.X + this.selectedRect.Width - this.tempPoint.X, this.selectedRect.Y + this.selectedRect.Height - this.tempPoint.Y))
+                    // click X: for a selection spanning 100 to 400, a click at 250 gives 150, and
+                    // a click at or right of 400 gives 1 (the height likewise). The copy is taken
+                    // from the screen as it is now, so it shows the overlay as currently painted.
+                    using (Bitmap map = new Bitmap(Math.Max(1, this.selectedRect.X + this.selectedRect.Width - this.tempPoint.X), Math.Max(1, this.selectedRect.Y + this.selectedRect.Height - this.tempPoint.Y)))
                     {
                         using (Graphics gg = Graphics.FromImage(map))
                         {
@@ -528,11 +528,11 @@ namespace SmileScreenShot
                         if (historyIndex == 1)
                         {
                             //根据鼠标的坐标计算矩形
-                            this.selectedRect.Location = this.pointMouseDown;
-                            // During the first drag the size is the pointer minus the press point.
-                            // It is negative when dragging up or left, which is why DrawInfo shows
-                            // absolute values.
-                            this.selectedRect.Size = new Size(e.X - this.pointMouseDown.X, e.Y - this.pointMouseDown.Y);
+                            this.selectedRect.Location = new Point(Math.Min(e.X, this.pointMouseDown.X), Math.Min(e.Y, this.pointMouseDown.Y));
+                            // During the first drag the rectangle spans the press point and the
+                            // pointer. Dragging up or left puts its corner at the pointer, so the
+                            // size stays positive, as the handle drags below keep it.
+                            this.selectedRect.Size = new Size(Math.Abs(e.X - this.pointMouseDown.X), Math.Abs(e.Y - this.pointMouseDown.Y));
                             //重绘
                             this.Invalidate();
                         }
@@ -675,7 +675,10 @@ namespace SmileScreenShot
                     //橡皮檫
                     case OrderName.Eraser:
                         //历史记录，从后向前执行
-                        for (int i = this.history.Count - 1; i >= 1; i--)
+                        // Only applied records (below historyIndex) are erased; undone ones stay
+                        // for redo, and historyIndex drops by as many records as were erased.
+                        int historyCount = this.history.Count;
+                        for (int i = this.historyIndex - 1; i >= 1; i--)
                         {
                             History his = this.history[i];
                             if (his.Name == OrderName.Rectangle)
@@ -755,7 +758,7 @@ namespace SmileScreenShot
                             }
                         }
                         //保证historyIndex正确指向下一个history
-                        this.historyIndex = Math.Min(this.historyIndex, this.history.Count);
+                        this.historyIndex -= historyCount - this.history.Count;
                         break;
                 }
             }
@@ -861,11 +864,12 @@ namespace SmileScreenShot
         /// </summary>
         private void SaveToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The preset-path branch runs only for a selection with positive width and height. Any
-            // other selection goes to the dialog branch.
-            if (this.selectedRect.Width > 0 && this.selectedRect.Height > 0)
+            // A preset path (the constructor with a path) is written without a dialog, for a
+            // selection with positive width and height. Without one (the parameterless
+            // constructor) the dialog branch asks where to write.
+            if (this.SaveImagePath != string.Empty)
             {
-                if (this.SaveImagePath != string.Empty)
+                if (this.selectedRect.Width > 0 && this.selectedRect.Height > 0)
                 {
                     EncoderParameters myEncoderParameters = new EncoderParameters(1);
                     myEncoderParameters.Param[0] = new EncoderParameter(Encoder.Quality, 100L);
@@ -938,7 +942,7 @@ namespace SmileScreenShot
                 SaveFileDialog saveFileDialog1 = new SaveFileDialog();
                 saveFileDialog1.Filter = "BMP (*.bmp)|*.bmp|JPEG(*jpg;*.jpeg)|*.jpeg|PNG (*.png)|*.png|GIF (*.gif)|*.gif";
                 saveFileDialog1.FileName = "NonName";
-                if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+                if (this.selectedRect.Width > 0 && this.selectedRect.Height > 0 && saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
                     try
                     {
@@ -1000,8 +1004,8 @@ namespace SmileScreenShot
                 }
                 else
                 {
-                    // Cancelling the dialog asks whether to quit. Yes ends the whole application,
-                    // not just this form.
+                    // An empty selection, or cancelling the dialog, asks whether to quit. Yes ends
+                    // the whole application, not just this form.
                     if (MessageBox.Show("当前没有选择任何区域!\r\n是否直接退出截图", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         this.DialogResult = DialogResult.Cancel;
@@ -1015,12 +1019,12 @@ namespace SmileScreenShot
         //压缩图片质量函数
         private ImageCodecInfo GetCodecInfo(String mimeType)
         {
-            // Returns the first encoder whose MimeType equals the argument exactly, or null when
-            // none does.
+            // Returns the first encoder whose MimeType equals the argument in lower case, with
+            // "image/jpg" read as "image/jpeg", or null when none does.
             ImageCodecInfo[] CodecInfoInformation = ImageCodecInfo.GetImageEncoders();
             foreach (ImageCodecInfo ici in CodecInfoInformation)
             {
-                if (ici.MimeType == mimeType)
+                if (ici.MimeType == mimeType.ToLowerInvariant().Replace("/jpg", "/jpeg"))
                     return ici;
             }
             return null;
@@ -1031,11 +1035,12 @@ namespace SmileScreenShot
         {
             if (historyIndex > 1)
             {
-                // Pre-decrement first, then read the record that is now the last applied one. With
-                // historyIndex 4, it becomes 3 and history[2] is read. The selection is restored
-                // from that record. Undone drawings disappear because OnPaint only draws records
-                // below historyIndex.
-                History h = this.history[(--historyIndex) - 1];
+                // Pre-decrement first, then read the last applied selection record (or the initial
+                // None record), searching back from the last applied one past drawings. With
+                // historyIndex 4, it becomes 3 and the search starts at history[2]. The selection
+                // is restored from that record. Undone drawings disappear because OnPaint only
+                // draws records below historyIndex.
+                History h = this.history[this.history.FindLastIndex((--historyIndex) - 1, r => r.Name == OrderName.SelectedRegion || r.Name == OrderName.None)];
                 if (historyIndex < this.history.Count)
                     RedoToolStripMenuItem.Enabled = true;
                 else

@@ -83,6 +83,15 @@ namespace SmileBook.Tests
             }
         }
 
+        /// <summary>A left-button drag over the capture dialog: the pointer rests at the start (which picks a handle), presses, moves and lets go.</summary>
+        private static void Drag(Form shot, Point from, Point to)
+        {
+            Call(shot, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, from.X, from.Y, 0));
+            Call(shot, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+            Call(shot, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+            Call(shot, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+        }
+
         /// <summary>Answers the message boxes (Mono shows them as modal forms) in turn.</summary>
         private Func<int> Answer(params DialogResult[] results)
         {
@@ -258,12 +267,16 @@ namespace SmileBook.Tests
                 if (shot == null)
                     return;
                 timer.Stop();
-                // Stands for the user's drag over the screen, a line and an arrow drawn in it, then the Save item.
-                Set(shot, "selectedRect", new Rectangle(10, 10, 40, 30));
+                // The user's drag up and left over the screen selects the rectangle between its ends.
+                Drag(shot, new Point(50, 40), new Point(10, 10));
+                Assert.Equal(new Rectangle(10, 10, 40, 30), Field<Rectangle>(shot, "selectedRect"));
+                // A line and an arrow drawn in it, the selection then dragged larger by its corner and that undone, then the Save item.
                 var history = Field<List<History>>(shot, "history");
                 history.Add(new History(OrderName.Line, new LineHistory(new Pen(Color.Red, 5), new Point(10, 20), new Point(50, 20))));
                 history.Add(new History(OrderName.Arrow, new ArrowHistory(new Pen(Color.Red, 5), new Point(10, 30), new Point(50, 30))));
                 Set(shot, "historyIndex", history.Count);
+                Drag(shot, new Point(50, 40), new Point(70, 60));
+                Call(shot, "UndoToolStripMenuItem_Click", shot, EventArgs.Empty);
                 saved = Field<string>(shot, "SaveImagePath");
                 Call(shot, "SaveToolStripMenuItem_Click", shot, EventArgs.Empty);
             };
@@ -281,6 +294,47 @@ namespace SmileBook.Tests
             // Mono's RichTextBox (and its clipboard) take no pictures; Windows' shows it in the RTF.
             if (Type.GetType("Mono.Runtime") == null)
                 Assert.Contains("\\pict", ((RichTextBox)form.mutiWebbrowser1.SelectedControl).Rtf);
+        }
+
+        [Fact]
+        public void CaptureDialogErasesAppliedMarksOnlyTakesTextBesideTheSelectionAndSaves()
+        {
+            // Without a preset path an empty selection only asks whether to quit, and a selection opens the save dialog (cancelled: asked again).
+            using (ScreenShot shot = new ScreenShot())
+            {
+                Func<int> answered = Answer(DialogResult.No, DialogResult.Cancel, DialogResult.No);
+                Call(shot, "SaveToolStripMenuItem_Click", shot, EventArgs.Empty);
+                Assert.Equal(1, answered());
+                Drag(shot, new Point(10, 10), new Point(50, 40));
+                Call(shot, "SaveToolStripMenuItem_Click", shot, EventArgs.Empty);
+                Assert.Equal(3, answered());
+            }
+            string path = Path.Combine(Path.GetTempPath(), "capture" + DateTime.Now.ToString("HHmmssfff") + ".JPG");
+            using (ScreenShot shot = new ScreenShot(path))
+            {
+                var history = Field<List<History>>(shot, "history");
+                Drag(shot, new Point(10, 10), new Point(50, 40));
+                // Two rectangles over (22,22), the second undone: the eraser there takes the first and keeps the second for redo.
+                Call(shot, "矩形ToolStripMenuItem_Click", shot, EventArgs.Empty);
+                Drag(shot, new Point(15, 15), new Point(25, 25));
+                Drag(shot, new Point(20, 20), new Point(30, 30));
+                Call(shot, "UndoToolStripMenuItem_Click", shot, EventArgs.Empty);
+                Call(shot, "橡皮刷ToolStripMenuItem_Click", shot, EventArgs.Empty);
+                Drag(shot, new Point(22, 22), new Point(22, 22));
+                Assert.Equal(new Rectangle(20, 20, 10, 10), ((RectangleHistory)history.Last().Data).Rectangle);
+                Assert.Equal(history.Count - 1, Field<int>(shot, "historyIndex"));
+                // The text tool dragged from right of the selection opens its box there.
+                Call(shot, "文字ToolStripMenuItem_Click", shot, EventArgs.Empty);
+                Drag(shot, new Point(60, 20), new Point(100, 40));
+                Call(shot, "ScreenShot_Activated", shot, EventArgs.Empty);
+                Assert.Equal(new Point(60, 20), ((TextHistory)history.Last().Data).Point);
+                // The preset path's upper-case .JPG extension finds the JPEG encoder (a failed save shows its error in a box).
+                Answer(DialogResult.OK);
+                Call(shot, "SaveToolStripMenuItem_Click", shot, EventArgs.Empty);
+            }
+            using (Bitmap image = new Bitmap(path))
+                Assert.Equal(new Size(40, 30), image.Size);
+            File.Delete(path);
         }
 
         [Fact]
