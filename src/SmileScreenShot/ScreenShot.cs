@@ -122,7 +122,8 @@ namespace SmileScreenShot
                 //绘制背景
                 g.DrawImage(this.screenLayer, 0, 0);
                 //绘制整体覆盖层
-                g.FillRectangle(new SolidBrush(this.coverColor), 0, 0, this.bitmap.Width, this.bitmap.Height);
+                using (SolidBrush coverBrush = new SolidBrush(this.coverColor))
+                    g.FillRectangle(coverBrush, 0, 0, this.bitmap.Width, this.bitmap.Height);
                 //绘制选择的矩形区域
                 if (this.selectedRect != Rectangle.Empty)
                 {
@@ -148,7 +149,8 @@ namespace SmileScreenShot
                         }
                         else if (drawHis.Name == OrderName.Text)
                         {
-                            g.DrawString(((TextHistory)drawHis.Data).Text, ((TextHistory)drawHis.Data).Font, new SolidBrush(((TextHistory)drawHis.Data).Color), ((TextHistory)drawHis.Data).Point);
+                            using (SolidBrush textBrush = new SolidBrush(((TextHistory)drawHis.Data).Color))
+                                g.DrawString(((TextHistory)drawHis.Data).Text, ((TextHistory)drawHis.Data).Font, textBrush, ((TextHistory)drawHis.Data).Point);
                         }
                         else if (drawHis.Name == OrderName.Line)
                         {
@@ -248,7 +250,8 @@ namespace SmileScreenShot
                 //根据rect的位置来计算信息绘制框的矩形大小
                 Rectangle rectInfo = new Rectangle(rect.X, Math.Max(0, rect.Y - 70), 156, 61);
                 //绘制信息绘制框的背景颜色
-                g.FillRectangle(new SolidBrush(this.infoBgcolor), rectInfo);
+                using (SolidBrush infoBrush = new SolidBrush(this.infoBgcolor))
+                    g.FillRectangle(infoBrush, rectInfo);
                 //绘制信息文字
                 g.DrawString(rectInfoText, infoFont, Brushes.White, rectInfo.X + 5, rectInfo.Y + 5);
             }
@@ -512,9 +515,13 @@ namespace SmileScreenShot
             ////获取像素颜色
             Bitmap bitmap = screenLayer;
             // The form covers the primary screen from (0,0), so the screen coordinates from
-            // Control.MousePosition index screenLayer directly.
-            Color color = bitmap.GetPixel(Control.MousePosition.X, Control.MousePosition.Y);
-            this.pixColor = color.R + "," + color.G + "," + color.B;
+            // Control.MousePosition index screenLayer directly. A pointer dragged onto another
+            // screen has no captured pixel there, and the last RGB stays.
+            if (new Rectangle(Point.Empty, bitmap.Size).Contains(Control.MousePosition))
+            {
+                Color color = bitmap.GetPixel(Control.MousePosition.X, Control.MousePosition.Y);
+                this.pixColor = color.R + "," + color.G + "," + color.B;
+            }
 
             //重绘信息提示区
             Rectangle rectInfo = new Rectangle(this.selectedRect.X, Math.Max(0, this.selectedRect.Y - 70), 156, 61);
@@ -714,7 +721,9 @@ namespace SmileScreenShot
                             {
                                 // The hit area of a text record is its measured string size placed
                                 // at its stored point.
-                                SizeF textSize = this.CreateGraphics().MeasureString(((TextHistory)his.Data).Text, ((TextHistory)his.Data).Font);
+                                SizeF textSize;
+                                using (Graphics measure = this.CreateGraphics())
+                                    textSize = measure.MeasureString(((TextHistory)his.Data).Text, ((TextHistory)his.Data).Font);
                                 RectangleF textRect = new RectangleF(((TextHistory)his.Data).Point, textSize);
                                 if (textRect.Contains(e.Location))
                                 {
@@ -925,12 +934,12 @@ namespace SmileScreenShot
                                 map.Save(SaveImagePath, this.GetCodecInfo("image/" + Path.GetExtension(SaveImagePath).Replace(".", "")), myEncoderParameters);
                             }
                         }
+                        this.DialogResult = DialogResult.OK;
                     }
                     catch (Exception exp)
                     {
                         MessageBox.Show(exp.Message);
                     }
-                    this.DialogResult = DialogResult.OK;
                     this.Close();
                 }
             }
