@@ -458,8 +458,9 @@ namespace SmileBook
 			{
                 DocumentCollection docs = new DocumentCollection();
                 // Child rows become new Document objects. Setting their properties through the
-                // setters writes each value back to the database, and only objects whose name is
-                // not yet in Kernel.Documents are registered there.
+                // setters writes each value back to the database; father, bookmark and letter
+                // paper go straight into the fields, as read. Only objects whose name is not yet
+                // in Kernel.Documents are registered there.
                 string sql = "Select [name],[text],[type],[iconid],[protectedtype],[father],[bookmark],[letterpaper] FROM [node] Where  [father]='" + SqlText(Name) + "' and [name] <> [father] ";
 				DataTable dt=new DataTable();
 				int tmpInt=-1;
@@ -477,9 +478,9 @@ namespace SmileBook
 						doc.IsEdit=false;
 						doc.IsOpen=false;
 						doc.ProtectedType=Kernel.ProtectedTypeFromString(dt.Rows[i]["protectedtype"].ToString());
-						doc.ParentName=dt.Rows[i]["father"].ToString();
-						doc.BookMark=Kernel.BookMarkFromString(dt.Rows[i]["bookmark"].ToString());
-						doc.LetterPaper=dt.Rows[i]["letterpaper"].ToString();
+						doc.parentName=dt.Rows[i]["father"].ToString();
+						doc.bookMark=Kernel.BookMarkFromString(dt.Rows[i]["bookmark"].ToString());
+						doc.letterPaper=dt.Rows[i]["letterpaper"].ToString();
 						docs.Add(doc);
 						if(!Kernel.Documents.Contains(doc.Name))
 							Kernel.Documents.Add(doc);
@@ -528,9 +529,9 @@ namespace SmileBook
                     doc.IsEdit = false;
                     doc.IsOpen = false;
                     doc.ProtectedType = Kernel.ProtectedTypeFromString(dt.Rows[0]["protectedtype"].ToString());
-                    doc.ParentName = dt.Rows[0]["father"].ToString();
-                    doc.BookMark = Kernel.BookMarkFromString(dt.Rows[0]["bookmark"].ToString());
-                    doc.LetterPaper = dt.Rows[0]["letterpaper"].ToString();
+                    doc.parentName = dt.Rows[0]["father"].ToString();
+                    doc.bookMark = Kernel.BookMarkFromString(dt.Rows[0]["bookmark"].ToString());
+                    doc.letterPaper = dt.Rows[0]["letterpaper"].ToString();
                     if (!Kernel.Documents.Contains(doc.Name))
                         Kernel.Documents.Add(doc);
                     return doc ;
