@@ -101,7 +101,7 @@ namespace SmileBook
                     // Draws a 16×4 swatch at (0,12) over the resource image, filled with the
                     // current document's ForeColor. The other two colour images draw the same
                     // rectangle with their own colour.
-                    graphics.FillRectangle(brush, new Rectangle(0, 12, 0x10, 4));
+                    graphics.FillRectangle(brush, new Rectangle(0, 12, 16, 4));
                     graphics.Save();
                 }
                 return image;
@@ -116,7 +116,7 @@ namespace SmileBook
                 using (Graphics graphics = Graphics.FromImage(image))
                 using (Brush brush = new SolidBrush(Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].HightLightColor))
                 {
-                    graphics.FillRectangle(brush, new Rectangle(0, 12, 0x10, 4));
+                    graphics.FillRectangle(brush, new Rectangle(0, 12, 16, 4));
                     graphics.Save();
                 }
                 return image;
@@ -131,7 +131,7 @@ namespace SmileBook
                 using (Graphics graphics = Graphics.FromImage(image))
                 using (Brush brush = new SolidBrush(Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].BackColor))
                 {
-                    graphics.FillRectangle(brush, new Rectangle(0, 12, 0x10, 4));
+                    graphics.FillRectangle(brush, new Rectangle(0, 12, 16, 4));
                     graphics.Save();
                 }
                 return image;
@@ -447,13 +447,10 @@ namespace SmileBook
                     RichTextBox selectedControl = (RichTextBox)((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl;
                     // A selection over several fonts has no SelectionFont; it takes the box's font.
                     Font font = selectedControl.SelectionFont ?? selectedControl.Font;
-                    string name = font.Name;
-                    float size = font.Size;
                     // The new style is Bold or Regular alone, so toggling bold drops any italic,
                     // underline or strikeout on the selection. The italic, underline and strikeout
                     // buttons follow the same rule for their own style.
-                    FontStyle style = !font.Bold ? FontStyle.Bold : FontStyle.Regular;
-                    selectedControl.SelectionFont = new Font(name, size, style);
+                    selectedControl.SelectionFont = new Font(font.Name, font.Size, !font.Bold ? FontStyle.Bold : FontStyle.Regular);
                     break;
                 }
             }
@@ -523,7 +520,7 @@ namespace SmileBook
             {
                 case DocumentType.WebBrowser:
                 {
-                    string str = Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].ForeColor.Name;
+                    string htmlColor = Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].ForeColor.Name;
                     if (!Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].ForeColor.IsNamedColor)
                     {
                         // For a colour that has no name, Color.Name is the ARGB value as eight hex
@@ -531,9 +528,9 @@ namespace SmileBook
                         // FromArgb(255, 26, 43, 60) has Name "ff1a2b3c" and becomes "#1a2b3c".
                         // Named colours such as Red are passed by name, and any alpha is lost
                         // either way.
-                        str = "#" + str.Remove(0, 2);
+                        htmlColor = "#" + htmlColor.Remove(0, 2);
                     }
-                    ((WebBrowser) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Document.ExecCommand("ForeColor", false, str);
+                    ((WebBrowser) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Document.ExecCommand("ForeColor", false, htmlColor);
                     break;
                 }
                 case DocumentType.RichTextBox:
@@ -548,14 +545,14 @@ namespace SmileBook
             {
                 case DocumentType.WebBrowser:
                 {
-                    string str = Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].HightLightColor.Name;
+                    string htmlColor = Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].HightLightColor.Name;
                     if (!Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].HightLightColor.IsNamedColor)
                     {
                         // Same conversion as for the font colour: "ffffff00" becomes "#ffff00",
                         // and named colours keep their name.
-                        str = "#" + str.Remove(0, 2);
+                        htmlColor = "#" + htmlColor.Remove(0, 2);
                     }
-                    ((WebBrowser) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Document.ExecCommand("BackColor", false, str);
+                    ((WebBrowser) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Document.ExecCommand("BackColor", false, htmlColor);
                     break;
                 }
                 case DocumentType.RichTextBox:
@@ -670,26 +667,26 @@ namespace SmileBook
                 }
                 case DocumentType.RichTextBox:
                 {
-                    string str2;
+                    string path;
                     do
                     {
-                        str2 = Path.Combine(Application.StartupPath, "AppData", "Temp", "copyScreen_" + DateTime.Now.ToString("yyyyMMddhhmmssfff") + ".jpeg");
+                        path = Path.Combine(Application.StartupPath, "AppData", "Temp", "copyScreen_" + DateTime.Now.ToString("yyyyMMddhhmmssfff") + ".jpeg");
                         if (!Directory.Exists(Application.StartupPath + @"\AppData\Temp"))
                         {
                             Directory.CreateDirectory(Application.StartupPath + @"\AppData\Temp");
                             File.SetAttributes(Application.StartupPath + @"\AppData\Temp", FileAttributes.Hidden);
                         }
                     }
-                    while (File.Exists(str2));
-                    if (new SmileScreenShot.ScreenShot(str2).ShowDialog() == DialogResult.OK)
+                    while (File.Exists(path));
+                    if (new SmileScreenShot.ScreenShot(path).ShowDialog() == DialogResult.OK)
                     {
                         // The image is read back from the path given to the dialog, so an OK
                         // result assumes a file is there. Image.FromFile throws if it is not.
-                        using (Image image1 = Image.FromFile(str2))
+                        using (Image image = Image.FromFile(path))
                         {
                             // Pasting through the clipboard replaces whatever the user had copied
                             // with the screenshot; the clipboard keeps a copy of its own.
-                            Clipboard.SetDataObject(image1, true);
+                            Clipboard.SetDataObject(image, true);
                             ((RichTextBox)((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Paste(DataFormats.GetFormat(DataFormats.Bitmap));
                         }
                     }
@@ -792,13 +789,13 @@ namespace SmileBook
                 {
                     case DocumentType.WebBrowser:
                     {
-                        string str = Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].ForeColor.Name;
+                        string htmlColor = Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].ForeColor.Name;
                         if (!Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].ForeColor.IsNamedColor)
                         {
                             // Same ARGB-to-"#rrggbb" conversion as in btnFontColor_ButtonClick.
-                            str = "#" + str.Remove(0, 2);
+                            htmlColor = "#" + htmlColor.Remove(0, 2);
                         }
-                        ((WebBrowser) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Document.ExecCommand("ForeColor", false, str);
+                        ((WebBrowser) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Document.ExecCommand("ForeColor", false, htmlColor);
                         break;
                     }
                     case DocumentType.RichTextBox:
@@ -822,13 +819,13 @@ namespace SmileBook
                 {
                     case DocumentType.WebBrowser:
                     {
-                        string str = Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].HightLightColor.Name;
+                        string htmlColor = Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].HightLightColor.Name;
                         if (!Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].HightLightColor.IsNamedColor)
                         {
                             // Same ARGB-to-"#rrggbb" conversion as in btnFontBackColor_Click.
-                            str = "#" + str.Remove(0, 2);
+                            htmlColor = "#" + htmlColor.Remove(0, 2);
                         }
-                        ((WebBrowser) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Document.ExecCommand("BackColor", false, str);
+                        ((WebBrowser) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Document.ExecCommand("BackColor", false, htmlColor);
                         break;
                     }
                     case DocumentType.RichTextBox:
@@ -885,35 +882,32 @@ namespace SmileBook
 
         private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int num;
+            int size;
             switch (Kernel.Documents[((MainForm) this.FindForm()).mutiWebbrowser1.SelectedTabPage.Name.Substring(7)].Type)
             {
                 case DocumentType.WebBrowser:
-                    num = 10;
                     // The web path sends the level (1–7) of the selected FontSize, not the text.
                     // With no item selected, for instance after typing into the box, level 1 is
-                    // sent. The 10 above is always overwritten.
-                    num = (this.comboBox2.SelectedItem == null) ? 1 : ((FontSize) this.comboBox2.SelectedItem).Value;
-                    ((WebBrowser) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Document.ExecCommand("FontSize", false, num);
+                    // sent.
+                    size = (this.comboBox2.SelectedItem == null) ? 1 : ((FontSize) this.comboBox2.SelectedItem).Value;
+                    ((WebBrowser) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).Document.ExecCommand("FontSize", false, size);
                     break;
 
                 case DocumentType.RichTextBox:
-                    num = 10;
                     // The rich-text path reads the box text as a point size, so choosing "18"
                     // gives 18 pt, while the web path sends level 5 for the same entry.
-                    // int.TryParse sets num to 0 whenever the text is not an integer, which
-                    // replaces the 10.
-                    int.TryParse(this.comboBox2.Text, out num);
+                    // int.TryParse sets size to 0 whenever the text is not an integer.
+                    int.TryParse(this.comboBox2.Text, out size);
                     // SelectionFont is null when the selection spans more than one font. In that
                     // case this falls back to a regular font at the requested size instead of
                     // keeping the selection's face and style.
                     try
                     {
-                        ((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont = new Font(((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont.Name, (float) num, ((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont.Style);
+                        ((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont = new Font(((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont.Name, size, ((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont.Style);
                     }
                     catch
                     {
-                        ((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont = new Font("宋体", (float) num, FontStyle.Regular);
+                        ((RichTextBox) ((MainForm) this.FindForm()).mutiWebbrowser1.SelectedControl).SelectionFont = new Font("宋体", size, FontStyle.Regular);
                     }
                     break;
             }
@@ -978,21 +972,19 @@ namespace SmileBook
             SmileTool.BackgroundImageLayout = ImageLayout.Stretch;
             SmileTool.Dock = DockStyle.Fill;
             SmileTool.GripStyle = ToolStripGripStyle.Hidden;
-            ToolStripItemCollection items = SmileTool.Items;
-            ToolStripItem[] toolStripItems = new ToolStripItem[] { btnSave, btnSaveAs, btnRedo, btnUndo, btnBold, btnItalic, btnUnderLine, btnRemoveLine, btnFontColor, btnFontBackColor, btnDocumentBackGround, btnClearTextFormat, btnClearElement, comboBox1, comboBox2, btnAlignLeft, btnAlignCenter, btnAlignRight, btnJustify, btnItemSign, btnNumberSign, btnInsertImage, btnInsertScreenShot, btnInsertHorizonalLine, this.InsertDateTime, this.InsertHyperLink, this.btnPrint, this.btnPrintPriview };
-            items.AddRange(toolStripItems);
+            SmileTool.Items.AddRange(new ToolStripItem[] { btnSave, btnSaveAs, btnRedo, btnUndo, btnBold, btnItalic, btnUnderLine, btnRemoveLine, btnFontColor, btnFontBackColor, btnDocumentBackGround, btnClearTextFormat, btnClearElement, comboBox1, comboBox2, btnAlignLeft, btnAlignCenter, btnAlignRight, btnJustify, btnItemSign, btnNumberSign, btnInsertImage, btnInsertScreenShot, btnInsertHorizonalLine, this.InsertDateTime, this.InsertHyperLink, this.btnPrint, this.btnPrintPriview });
             SmileTool.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
             SmileTool.Location = new System.Drawing.Point(0, 0);
             SmileTool.Name = "SmileTool";
             SmileTool.RenderMode = ToolStripRenderMode.System;
-            SmileTool.Size = new System.Drawing.Size(0x309, 0x18);
+            SmileTool.Size = new System.Drawing.Size(777, 24);
             SmileTool.TabIndex = 4;
             btnSave.DisplayStyle = ToolStripItemDisplayStyle.Image;
             btnSave.Image = SmileBook.Properties.Resources.FileSave;
             btnSave.ImageScaling = ToolStripItemImageScaling.None;
             btnSave.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnSave.Name = "btnSave";
-            btnSave.Size = new System.Drawing.Size(0x17, 0x15);
+            btnSave.Size = new System.Drawing.Size(23, 21);
             btnSave.Text = "保存";
             btnSave.Click += this.btnSave_Click;
             btnSaveAs.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1000,7 +992,7 @@ namespace SmileBook
             btnSaveAs.ImageScaling = ToolStripItemImageScaling.None;
             btnSaveAs.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnSaveAs.Name = "btnSaveAs";
-            btnSaveAs.Size = new System.Drawing.Size(0x17, 0x15);
+            btnSaveAs.Size = new System.Drawing.Size(23, 21);
             btnSaveAs.Text = "另存为";
             btnSaveAs.Click += this.btnSaveAs_Click;
             btnRedo.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1008,7 +1000,7 @@ namespace SmileBook
             btnRedo.ImageScaling = ToolStripItemImageScaling.None;
             btnRedo.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnRedo.Name = "btnRedo";
-            btnRedo.Size = new System.Drawing.Size(0x17, 0x15);
+            btnRedo.Size = new System.Drawing.Size(23, 21);
             btnRedo.Text = "重做";
             btnRedo.Click += this.btnRedo_ButtonClick;
             btnUndo.BackColor = System.Drawing.Color.Transparent;
@@ -1017,7 +1009,7 @@ namespace SmileBook
             btnUndo.ImageScaling = ToolStripItemImageScaling.None;
             btnUndo.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnUndo.Name = "btnUndo";
-            btnUndo.Size = new System.Drawing.Size(0x17, 0x15);
+            btnUndo.Size = new System.Drawing.Size(23, 21);
             btnUndo.Text = "撤销";
             btnUndo.Click += this.btnUndo_ButtonClick;
             btnBold.BackColor = System.Drawing.Color.Transparent;
@@ -1026,7 +1018,7 @@ namespace SmileBook
             btnBold.ImageScaling = ToolStripItemImageScaling.None;
             btnBold.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnBold.Name = "btnBold";
-            btnBold.Size = new System.Drawing.Size(0x17, 0x15);
+            btnBold.Size = new System.Drawing.Size(23, 21);
             btnBold.Text = "粗体";
             btnBold.Click += this.btnBold_Click;
             btnItalic.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1034,7 +1026,7 @@ namespace SmileBook
             btnItalic.ImageScaling = ToolStripItemImageScaling.None;
             btnItalic.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnItalic.Name = "btnItalic";
-            btnItalic.Size = new System.Drawing.Size(0x17, 0x15);
+            btnItalic.Size = new System.Drawing.Size(23, 21);
             btnItalic.Text = "斜体";
             btnItalic.Click += this.btnItalic_Click;
             btnUnderLine.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1042,7 +1034,7 @@ namespace SmileBook
             btnUnderLine.ImageScaling = ToolStripItemImageScaling.None;
             btnUnderLine.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnUnderLine.Name = "btnUnderLine";
-            btnUnderLine.Size = new System.Drawing.Size(0x17, 0x15);
+            btnUnderLine.Size = new System.Drawing.Size(23, 21);
             btnUnderLine.Text = "下划线";
             btnUnderLine.Click += this.btnUnderLine_Click;
             btnRemoveLine.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1050,7 +1042,7 @@ namespace SmileBook
             btnRemoveLine.ImageScaling = ToolStripItemImageScaling.None;
             btnRemoveLine.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnRemoveLine.Name = "btnRemoveLine";
-            btnRemoveLine.Size = new System.Drawing.Size(0x17, 0x15);
+            btnRemoveLine.Size = new System.Drawing.Size(23, 21);
             btnRemoveLine.Text = "删除线";
             btnRemoveLine.Click += this.btnRemoveLine_Click;
             btnFontColor.BackColor = System.Drawing.Color.FromArgb(110, 170, 235);
@@ -1059,7 +1051,7 @@ namespace SmileBook
             btnFontColor.ImageScaling = ToolStripItemImageScaling.None;
             btnFontColor.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnFontColor.Name = "btnFontColor";
-            btnFontColor.Size = new System.Drawing.Size(0x20, 0x15);
+            btnFontColor.Size = new System.Drawing.Size(32, 21);
             btnFontColor.Text = "字体颜色";
             btnFontColor.ButtonClick += this.btnFontColor_ButtonClick;
             btnFontColor.DropDownOpening += this.btnFontColor_DropDownOpening;
@@ -1069,7 +1061,7 @@ namespace SmileBook
             btnFontBackColor.ImageScaling = ToolStripItemImageScaling.None;
             btnFontBackColor.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnFontBackColor.Name = "btnFontBackColor";
-            btnFontBackColor.Size = new System.Drawing.Size(0x20, 0x15);
+            btnFontBackColor.Size = new System.Drawing.Size(32, 21);
             btnFontBackColor.Text = "高亮字体";
             btnFontBackColor.Click += this.btnFontBackColor_Click;
             btnFontBackColor.DropDownOpening += this.btnFontBackColor_DropDownOpening;
@@ -1079,7 +1071,7 @@ namespace SmileBook
             btnDocumentBackGround.ImageScaling = ToolStripItemImageScaling.None;
             btnDocumentBackGround.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnDocumentBackGround.Name = "btnDocumentBackGround";
-            btnDocumentBackGround.Size = new System.Drawing.Size(0x20, 0x15);
+            btnDocumentBackGround.Size = new System.Drawing.Size(32, 21);
             btnDocumentBackGround.Text = "文档背景色";
             btnDocumentBackGround.ButtonClick += this.btnDocumentBackGround_ButtonClick;
             btnDocumentBackGround.DropDownOpening += this.btnDocumentBackGround_DropDownOpening;
@@ -1088,7 +1080,7 @@ namespace SmileBook
             btnClearTextFormat.ImageScaling = ToolStripItemImageScaling.None;
             btnClearTextFormat.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnClearTextFormat.Name = "btnClearTextFormat";
-            btnClearTextFormat.Size = new System.Drawing.Size(0x17, 0x15);
+            btnClearTextFormat.Size = new System.Drawing.Size(23, 21);
             btnClearTextFormat.Text = "格式刷";
             btnClearTextFormat.Click += this.btnClearTextFormat_Click;
             btnClearElement.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1096,29 +1088,29 @@ namespace SmileBook
             btnClearElement.ImageScaling = ToolStripItemImageScaling.None;
             btnClearElement.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnClearElement.Name = "btnClearElement";
-            btnClearElement.Size = new System.Drawing.Size(0x17, 0x15);
+            btnClearElement.Size = new System.Drawing.Size(23, 21);
             btnClearElement.Text = "元素刷";
             btnClearElement.Click += this.btnClearElement_Click;
             comboBox1.AutoSize = false;
             comboBox1.FlatStyle = FlatStyle.Standard;
             comboBox1.Font = new System.Drawing.Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            comboBox1.MaxDropDownItems = 0x23;
+            comboBox1.MaxDropDownItems = 35;
             comboBox1.Name = "comboBox1";
             comboBox1.Size = new System.Drawing.Size(120, 20);
             comboBox1.SelectedIndexChanged += this.comboBox1_SelectedIndexChanged;
             comboBox2.AutoSize = false;
             comboBox2.FlatStyle = FlatStyle.Standard;
             comboBox2.Font = new System.Drawing.Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            comboBox2.MaxDropDownItems = 0x23;
+            comboBox2.MaxDropDownItems = 35;
             comboBox2.Name = "comboBox2";
-            comboBox2.Size = new System.Drawing.Size(0x2d, 20);
+            comboBox2.Size = new System.Drawing.Size(45, 20);
             comboBox2.SelectedIndexChanged += this.comboBox2_SelectedIndexChanged;
             btnAlignLeft.DisplayStyle = ToolStripItemDisplayStyle.Image;
             btnAlignLeft.Image = SmileBook.Properties.Resources.AlignLeft;
             btnAlignLeft.ImageScaling = ToolStripItemImageScaling.None;
             btnAlignLeft.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnAlignLeft.Name = "btnAlignLeft";
-            btnAlignLeft.Size = new System.Drawing.Size(0x17, 0x15);
+            btnAlignLeft.Size = new System.Drawing.Size(23, 21);
             btnAlignLeft.Text = "左对齐";
             btnAlignLeft.Click += this.btnAlignLeft_Click;
             btnAlignCenter.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1126,7 +1118,7 @@ namespace SmileBook
             btnAlignCenter.ImageScaling = ToolStripItemImageScaling.None;
             btnAlignCenter.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnAlignCenter.Name = "btnAlignCenter";
-            btnAlignCenter.Size = new System.Drawing.Size(0x17, 0x15);
+            btnAlignCenter.Size = new System.Drawing.Size(23, 21);
             btnAlignCenter.Text = "居中";
             btnAlignCenter.Click += this.btnAlignCenter_Click;
             btnAlignRight.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1134,7 +1126,7 @@ namespace SmileBook
             btnAlignRight.ImageScaling = ToolStripItemImageScaling.None;
             btnAlignRight.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnAlignRight.Name = "btnAlignRight";
-            btnAlignRight.Size = new System.Drawing.Size(0x17, 0x15);
+            btnAlignRight.Size = new System.Drawing.Size(23, 21);
             btnAlignRight.Text = "右对齐";
             btnAlignRight.Click += this.btnAlignRight_Click;
             btnJustify.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1142,7 +1134,7 @@ namespace SmileBook
             btnJustify.ImageScaling = ToolStripItemImageScaling.None;
             btnJustify.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnJustify.Name = "btnJustify";
-            btnJustify.Size = new System.Drawing.Size(0x17, 0x15);
+            btnJustify.Size = new System.Drawing.Size(23, 21);
             btnJustify.Text = "两端对齐";
             btnJustify.Click += this.btnJustify_Click;
             btnItemSign.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1150,7 +1142,7 @@ namespace SmileBook
             btnItemSign.ImageScaling = ToolStripItemImageScaling.None;
             btnItemSign.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnItemSign.Name = "btnItemSign";
-            btnItemSign.Size = new System.Drawing.Size(0x17, 0x15);
+            btnItemSign.Size = new System.Drawing.Size(23, 21);
             btnItemSign.Text = "项目符号";
             btnItemSign.Click += this.btnItemSign_Click;
             btnNumberSign.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1158,7 +1150,7 @@ namespace SmileBook
             btnNumberSign.ImageScaling = ToolStripItemImageScaling.None;
             btnNumberSign.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnNumberSign.Name = "btnNumberSign";
-            btnNumberSign.Size = new System.Drawing.Size(0x17, 0x15);
+            btnNumberSign.Size = new System.Drawing.Size(23, 21);
             btnNumberSign.Text = "序号";
             btnNumberSign.Click += this.btnNumberSign_Click;
             btnInsertImage.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1166,7 +1158,7 @@ namespace SmileBook
             btnInsertImage.ImageScaling = ToolStripItemImageScaling.None;
             btnInsertImage.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnInsertImage.Name = "btnInsertImage";
-            btnInsertImage.Size = new System.Drawing.Size(0x17, 0x15);
+            btnInsertImage.Size = new System.Drawing.Size(23, 21);
             btnInsertImage.Text = "出入图片";
             btnInsertImage.Click += this.btnInsertImage_Click;
             btnInsertScreenShot.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1174,7 +1166,7 @@ namespace SmileBook
             btnInsertScreenShot.ImageScaling = ToolStripItemImageScaling.None;
             btnInsertScreenShot.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnInsertScreenShot.Name = "btnInsertScreenShot";
-            btnInsertScreenShot.Size = new System.Drawing.Size(0x17, 0x15);
+            btnInsertScreenShot.Size = new System.Drawing.Size(23, 21);
             btnInsertScreenShot.Text = "出入屏幕截图";
             btnInsertScreenShot.Click += this.btnInsertScreenShot_Click;
             btnInsertHorizonalLine.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1182,7 +1174,7 @@ namespace SmileBook
             btnInsertHorizonalLine.ImageScaling = ToolStripItemImageScaling.None;
             btnInsertHorizonalLine.ImageTransparentColor = System.Drawing.Color.Magenta;
             btnInsertHorizonalLine.Name = "btnInsertHorizonalLine";
-            btnInsertHorizonalLine.Size = new System.Drawing.Size(0x17, 0x15);
+            btnInsertHorizonalLine.Size = new System.Drawing.Size(23, 21);
             btnInsertHorizonalLine.Text = "出入水平线";
             btnInsertHorizonalLine.Click += this.btnInsertHorizonalLine_ButtonClick;
             this.InsertDateTime.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1190,7 +1182,7 @@ namespace SmileBook
             this.InsertDateTime.ImageScaling = ToolStripItemImageScaling.None;
             this.InsertDateTime.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.InsertDateTime.Name = "InsertDateTime";
-            this.InsertDateTime.Size = new System.Drawing.Size(0x17, 0x15);
+            this.InsertDateTime.Size = new System.Drawing.Size(23, 21);
             this.InsertDateTime.Text = "插入当前时间";
             this.InsertDateTime.Click += this.InsertDateTime_ButtonClick;
             this.InsertHyperLink.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1198,7 +1190,7 @@ namespace SmileBook
             this.InsertHyperLink.ImageScaling = ToolStripItemImageScaling.None;
             this.InsertHyperLink.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.InsertHyperLink.Name = "InsertHyperLink";
-            this.InsertHyperLink.Size = new System.Drawing.Size(0x17, 0x15);
+            this.InsertHyperLink.Size = new System.Drawing.Size(23, 21);
             this.InsertHyperLink.Text = "插入超链接";
             this.InsertHyperLink.Click += this.InsertHyperLink_Click;
             this.btnPrint.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1206,14 +1198,14 @@ namespace SmileBook
             this.btnPrint.ImageScaling = ToolStripItemImageScaling.None;
             this.btnPrint.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnPrint.Name = "btnPrint";
-            this.btnPrint.Size = new System.Drawing.Size(0x17, 20);
+            this.btnPrint.Size = new System.Drawing.Size(23, 20);
             this.btnPrint.Text = "打印";
             this.btnPrint.Click += this.btnPrint_Click;
             this.btnPrintPriview.DisplayStyle = ToolStripItemDisplayStyle.Image;
             this.btnPrintPriview.Image = SmileBook.Properties.Resources.GroupPresentationViews;
             this.btnPrintPriview.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnPrintPriview.Name = "btnPrintPriview";
-            this.btnPrintPriview.Size = new System.Drawing.Size(0x17, 20);
+            this.btnPrintPriview.Size = new System.Drawing.Size(23, 20);
             this.btnPrintPriview.Text = "打印预览";
             this.btnPrintPriview.Click += this.btnPrintPriview_Click;
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
@@ -1223,7 +1215,7 @@ namespace SmileBook
             base.Controls.Add(SmileTool);
             this.ForeColor = System.Drawing.SystemColors.ControlText;
             base.Name = "ToolsBar";
-            base.Size = new System.Drawing.Size(0x309, 0x18);
+            base.Size = new System.Drawing.Size(777, 24);
             SmileTool.ResumeLayout(false);
             SmileTool.PerformLayout();
             base.ResumeLayout(false);
@@ -1236,7 +1228,7 @@ namespace SmileBook
         /// </summary>
         private class FontSize
         {
-            private static List<ToolsBar.FontSize> allFontSize;
+            private static List<FontSize> allFontSize;
             private int displaySize;
             private int valueSize;
 
@@ -1251,7 +1243,7 @@ namespace SmileBook
             /// level 7 (shown as 36), and 3 gives All[2], shown as 12. This relies on level n
             /// sitting at index n-1.
             /// </summary>
-            public static ToolsBar.FontSize Find(int value)
+            public static FontSize Find(int value)
             {
                 if (value < 1)
                 {
@@ -1273,20 +1265,20 @@ namespace SmileBook
             /// Built on first access and shared by every caller. Find indexes by position, so new
             /// entries must keep level n at index n-1.
             /// </summary>
-            public static List<ToolsBar.FontSize> All
+            public static List<FontSize> All
             {
                 get
                 {
                     if (allFontSize == null)
                     {
-                        allFontSize = new List<ToolsBar.FontSize>();
-                        allFontSize.Add(new ToolsBar.FontSize(8, 1));
-                        allFontSize.Add(new ToolsBar.FontSize(10, 2));
-                        allFontSize.Add(new ToolsBar.FontSize(12, 3));
-                        allFontSize.Add(new ToolsBar.FontSize(14, 4));
-                        allFontSize.Add(new ToolsBar.FontSize(0x12, 5));
-                        allFontSize.Add(new ToolsBar.FontSize(0x18, 6));
-                        allFontSize.Add(new ToolsBar.FontSize(0x24, 7));
+                        allFontSize = new List<FontSize>();
+                        allFontSize.Add(new FontSize(8, 1));
+                        allFontSize.Add(new FontSize(10, 2));
+                        allFontSize.Add(new FontSize(12, 3));
+                        allFontSize.Add(new FontSize(14, 4));
+                        allFontSize.Add(new FontSize(18, 5));
+                        allFontSize.Add(new FontSize(24, 6));
+                        allFontSize.Add(new FontSize(36, 7));
                     }
                     return allFontSize;
                 }
