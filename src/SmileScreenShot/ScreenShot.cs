@@ -37,7 +37,7 @@ namespace SmileScreenShot
         /// The snapshot taken at the press. It is the fixed anchor for resizing and moving, and the
         /// value OnMouseUp compares against before recording.
         /// </summary>
-        private Rectangle selectedRected = Rectangle.Empty; //记录移动前的矩形
+        private Rectangle selectedRectAtPress = Rectangle.Empty; //记录移动前的矩形
         private GraphicsPath tempPath = null; //记录正在绘制的路径
         /// <summary>
         /// Cleared while the context menu is open and restored by the next mouse release, undo or
@@ -158,8 +158,7 @@ namespace SmileScreenShot
                         }
                         else if (drawHis.Name == OrderName.Arrow)
                         {
-                            Pen pen = ((ArrowHistory)drawHis.Data).Pen;
-                            g.DrawLine(pen, ((ArrowHistory)drawHis.Data).PointStart, ((ArrowHistory)drawHis.Data).PointEnd);
+                            g.DrawLine(((ArrowHistory)drawHis.Data).Pen, ((ArrowHistory)drawHis.Data).PointStart, ((ArrowHistory)drawHis.Data).PointEnd);
                         }
                     }
                     //绘制临时绘制的矩形或椭圆
@@ -187,7 +186,7 @@ namespace SmileScreenShot
                     //绘制临时箭头
                     if (tempPoint != Point.Empty && currentOrderName == OrderName.Arrow)
                     {
-                        AdjustableArrowCap lineCap = new AdjustableArrowCap(4, 4, true); //1.是箭头长度，2是箭头宽度
+                        AdjustableArrowCap lineCap = new AdjustableArrowCap(4, 4, true); //1.是箭头宽度，2是箭头长度
                         System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Brushes.Black);
                         pen.CustomStartCap = lineCap;
                         g.DrawLine(pen, pointMouseDown, tempPoint);
@@ -278,11 +277,11 @@ namespace SmileScreenShot
                 {
                     // historyIndex 1 means only the initial record is applied, so no selection
                     // exists yet and every press starts a new one at the press point.
-                    // selectedRected is snapshotted so OnMouseUp can tell whether the rectangle
+                    // selectedRectAtPress is snapshotted so OnMouseUp can tell whether the rectangle
                     // changed.
                     this.selectedRect.Location = e.Location;
                     this.currentOrderName = OrderName.SelectedRegion;
-                    this.selectedRected = this.selectedRect;
+                    this.selectedRectAtPress = this.selectedRect;
                 }
                 //当前功能是矩形
                 else if (this.currentOrderName == OrderName.Rectangle)
@@ -344,11 +343,11 @@ namespace SmileScreenShot
                 else//当前功能是调整选区
                 {
                     // With no drawing tool active, a press begins moving or resizing the
-                    // selection. selectedRected keeps the rectangle as it was at the press, and
+                    // selection. selectedRectAtPress keeps the rectangle as it was at the press, and
                     // OnMouseMove measures every handle drag against that snapshot, not against
                     // the live rectangle.
                     this.currentOrderName = OrderName.SelectedRegion;
-                    this.selectedRected = this.selectedRect;
+                    this.selectedRectAtPress = this.selectedRect;
                 }
             }
             base.OnMouseDown(e);
@@ -369,7 +368,7 @@ namespace SmileScreenShot
                     // press decides the mode again.
                     case OrderName.SelectedRegion:
                         //如果选择区域发生变化
-                        if (this.selectedRect != this.selectedRected)
+                        if (this.selectedRect != this.selectedRectAtPress)
                         {
                             // Acting after an undo discards the undone records. With Count 5 and
                             // historyIndex 3, the last 2 are removed before the new record is
@@ -429,10 +428,9 @@ namespace SmileScreenShot
                                 //历史记录删除其后所有记录
                                 this.history.RemoveRange(this.historyIndex, this.history.Count - this.historyIndex);
                             }
-                            GraphicsPath path = this.tempPath;
                             this.history.Add(new History(
                                 OrderName.Path,
-                                new PathHistory(System.Drawing.Pens.Black, path)));
+                                new PathHistory(System.Drawing.Pens.Black, this.tempPath)));
                             this.tempPath = null;
                             this.tempPoint = Point.Empty;
                             this.historyIndex++;
@@ -474,7 +472,7 @@ namespace SmileScreenShot
                             // The cap goes on the start of the line, so the arrowhead sits at the
                             // press point and the shaft runs to the release point. The preview in
                             // OnPaint builds the same filled 4×4 cap, so the two match.
-                            AdjustableArrowCap lineCap = new AdjustableArrowCap(4, 4, true);//1.是箭头长度，2是箭头宽度
+                            AdjustableArrowCap lineCap = new AdjustableArrowCap(4, 4, true);//1.是箭头宽度，2是箭头长度
                             System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Brushes.Black);
                             pen.CustomStartCap = lineCap;
                             history.Add(new History(
@@ -513,13 +511,12 @@ namespace SmileScreenShot
         protected override void OnMouseMove(MouseEventArgs e)
         {
             ////获取像素颜色
-            Bitmap bitmap = screenLayer;
             // The form covers the primary screen from (0,0), so the screen coordinates from
             // Control.MousePosition index screenLayer directly. A pointer dragged onto another
             // screen has no captured pixel there, and the last RGB stays.
-            if (new Rectangle(Point.Empty, bitmap.Size).Contains(Control.MousePosition))
+            if (new Rectangle(Point.Empty, screenLayer.Size).Contains(Control.MousePosition))
             {
-                Color color = bitmap.GetPixel(Control.MousePosition.X, Control.MousePosition.Y);
+                Color color = screenLayer.GetPixel(Control.MousePosition.X, Control.MousePosition.Y);
                 this.pixColor = color.R + "," + color.G + "," + color.B;
             }
 
@@ -555,8 +552,8 @@ namespace SmileScreenShot
                                 // becomes 150 and the width 20. Math.Max(1, …) keeps the width
                                 // from reaching 0.
                                 this.selectedRect.Location = new Point(Math.Min(e.X,
-                                    this.selectedRected.X + this.selectedRected.Width), this.selectedRected.Y);
-                                this.selectedRect.Width = Math.Max(1, Math.Abs(e.X - (this.selectedRected.X + this.selectedRected.Width)));
+                                    this.selectedRectAtPress.X + this.selectedRectAtPress.Width), this.selectedRectAtPress.Y);
+                                this.selectedRect.Width = Math.Max(1, Math.Abs(e.X - (this.selectedRectAtPress.X + this.selectedRectAtPress.Width)));
                                 //重绘
                                 this.Invalidate();
                             }
@@ -567,8 +564,8 @@ namespace SmileScreenShot
                                 // and the pointer at 80, X becomes 80 and the width 20, so
                                 // crossing the anchor flips the rectangle instead of giving a
                                 // negative width.
-                                this.selectedRect.Location = new System.Drawing.Point(Math.Min(e.X, this.selectedRected.X), this.selectedRected.Y);
-                                this.selectedRect.Width = Math.Max(1, Math.Abs(e.X - this.selectedRected.X));
+                                this.selectedRect.Location = new System.Drawing.Point(Math.Min(e.X, this.selectedRectAtPress.X), this.selectedRectAtPress.Y);
+                                this.selectedRect.Width = Math.Max(1, Math.Abs(e.X - this.selectedRectAtPress.X));
                                 //重绘
                                 this.Invalidate();
                             }
@@ -577,8 +574,8 @@ namespace SmileScreenShot
                             {
                                 // The same rule vertically: the old bottom edge stays fixed,
                                 // Math.Min picks the top, and the height never drops below 1.
-                                this.selectedRect.Location = new System.Drawing.Point(this.selectedRected.X, Math.Min(e.Y, this.selectedRected.Y + this.selectedRected.Height));
-                                this.selectedRect.Height = Math.Max(1, Math.Abs(e.Y - (this.selectedRected.Y + this.selectedRected.Height)));
+                                this.selectedRect.Location = new System.Drawing.Point(this.selectedRectAtPress.X, Math.Min(e.Y, this.selectedRectAtPress.Y + this.selectedRectAtPress.Height));
+                                this.selectedRect.Height = Math.Max(1, Math.Abs(e.Y - (this.selectedRectAtPress.Y + this.selectedRectAtPress.Height)));
                                 //重绘
                                 this.Invalidate();
                             }
@@ -587,8 +584,8 @@ namespace SmileScreenShot
                             {
                                 // The old top edge stays fixed; a pointer above it becomes the new
                                 // top and the height is the distance between them.
-                                this.selectedRect.Location = new System.Drawing.Point(this.selectedRected.X, Math.Min(this.selectedRected.Y, e.Y));
-                                this.selectedRect.Height = Math.Max(1, Math.Abs(e.Y - this.selectedRected.Y));
+                                this.selectedRect.Location = new System.Drawing.Point(this.selectedRectAtPress.X, Math.Min(this.selectedRectAtPress.Y, e.Y));
+                                this.selectedRect.Height = Math.Max(1, Math.Abs(e.Y - this.selectedRectAtPress.Y));
                                 //重绘
                                 this.Invalidate();
                             }
@@ -598,36 +595,36 @@ namespace SmileScreenShot
                                 // Corner drags combine both axes, anchored on the opposite corner
                                 // of the snapshot, so the rectangle can flip on either axis
                                 // independently.
-                                this.selectedRect.Location = new System.Drawing.Point(Math.Min(e.X, this.selectedRected.X + this.selectedRected.Width), Math.Min(e.Y, this.selectedRected.Y + this.selectedRected.Height));
-                                this.selectedRect.Width = Math.Max(1, Math.Abs(e.X - (this.selectedRected.X + this.selectedRected.Width)));
-                                this.selectedRect.Height = Math.Max(1, Math.Abs(e.Y - (this.selectedRected.Y + this.selectedRected.Height)));
+                                this.selectedRect.Location = new System.Drawing.Point(Math.Min(e.X, this.selectedRectAtPress.X + this.selectedRectAtPress.Width), Math.Min(e.Y, this.selectedRectAtPress.Y + this.selectedRectAtPress.Height));
+                                this.selectedRect.Width = Math.Max(1, Math.Abs(e.X - (this.selectedRectAtPress.X + this.selectedRectAtPress.Width)));
+                                this.selectedRect.Height = Math.Max(1, Math.Abs(e.Y - (this.selectedRectAtPress.Y + this.selectedRectAtPress.Height)));
                                 //重绘
                                 this.Invalidate();
                             }
                             //选区右上
                             else if (currentMouseSite == MouseSite.TopRight)
                             {
-                                this.selectedRect.Location = new System.Drawing.Point(Math.Min(e.X, this.selectedRected.X), Math.Min(e.Y, this.selectedRected.Y + this.selectedRected.Height));
-                                this.selectedRect.Width = Math.Max(1, Math.Abs(e.X - this.selectedRected.X));
-                                this.selectedRect.Height = Math.Max(1, Math.Abs(e.Y - (this.selectedRected.Y + this.selectedRected.Height)));
+                                this.selectedRect.Location = new System.Drawing.Point(Math.Min(e.X, this.selectedRectAtPress.X), Math.Min(e.Y, this.selectedRectAtPress.Y + this.selectedRectAtPress.Height));
+                                this.selectedRect.Width = Math.Max(1, Math.Abs(e.X - this.selectedRectAtPress.X));
+                                this.selectedRect.Height = Math.Max(1, Math.Abs(e.Y - (this.selectedRectAtPress.Y + this.selectedRectAtPress.Height)));
                                 //重绘
                                 this.Invalidate();
                             }
                             //选区左下
                             else if (currentMouseSite == MouseSite.BottomLeft)
                             {
-                                this.selectedRect.Location = new System.Drawing.Point(Math.Min(e.X, this.selectedRected.X + this.selectedRected.Width), Math.Min(this.selectedRected.Y, e.Y));
-                                this.selectedRect.Height = Math.Max(1, Math.Abs(e.Y - this.selectedRected.Y));
-                                this.selectedRect.Width = Math.Max(1, Math.Abs(e.X - (this.selectedRected.X + this.selectedRected.Width)));
+                                this.selectedRect.Location = new System.Drawing.Point(Math.Min(e.X, this.selectedRectAtPress.X + this.selectedRectAtPress.Width), Math.Min(this.selectedRectAtPress.Y, e.Y));
+                                this.selectedRect.Height = Math.Max(1, Math.Abs(e.Y - this.selectedRectAtPress.Y));
+                                this.selectedRect.Width = Math.Max(1, Math.Abs(e.X - (this.selectedRectAtPress.X + this.selectedRectAtPress.Width)));
                                 //重绘
                                 this.Invalidate();
                             }
                             //选区右下
                             else if (currentMouseSite == MouseSite.BottomRight)
                             {
-                                this.selectedRect.Location = new System.Drawing.Point(Math.Min(e.X, this.selectedRected.X), Math.Min(this.selectedRected.Y, e.Y));
-                                this.selectedRect.Width = Math.Max(1, Math.Abs(e.X - this.selectedRected.X));
-                                this.selectedRect.Height = Math.Max(1, Math.Abs(e.Y - this.selectedRected.Y));
+                                this.selectedRect.Location = new System.Drawing.Point(Math.Min(e.X, this.selectedRectAtPress.X), Math.Min(this.selectedRectAtPress.Y, e.Y));
+                                this.selectedRect.Width = Math.Max(1, Math.Abs(e.X - this.selectedRectAtPress.X));
+                                this.selectedRect.Height = Math.Max(1, Math.Abs(e.Y - this.selectedRectAtPress.Y));
                                 //重绘
                                 this.Invalidate();
                             }
@@ -638,7 +635,7 @@ namespace SmileScreenShot
                                 // the whole rectangle stays on the primary screen. With a screen
                                 // width of 1920 and a selection width of 200, X stays between 0
                                 // and 1720.
-                                this.selectedRect.Location = new Point(Math.Min(Screen.PrimaryScreen.Bounds.Width - this.selectedRected.Width, Math.Max(0, this.selectedRected.X + e.X - this.pointMouseDown.X)), Math.Min(Screen.PrimaryScreen.Bounds.Height - this.selectedRected.Height, Math.Max(0, this.selectedRected.Y + e.Y - this.pointMouseDown.Y)));
+                                this.selectedRect.Location = new Point(Math.Min(Screen.PrimaryScreen.Bounds.Width - this.selectedRectAtPress.Width, Math.Max(0, this.selectedRectAtPress.X + e.X - this.pointMouseDown.X)), Math.Min(Screen.PrimaryScreen.Bounds.Height - this.selectedRectAtPress.Height, Math.Max(0, this.selectedRectAtPress.Y + e.Y - this.pointMouseDown.Y)));
                                 //重绘
                                 this.Invalidate();
                             }
@@ -673,11 +670,11 @@ namespace SmileScreenShot
                         this.Invalidate(new Region(pathWorldBounds));
                         break;
                     case OrderName.Text:
-                        Rectangle temp = tempTextForm.Bounds;
+                        Rectangle oldBounds = tempTextForm.Bounds;
                         // The text box size is the drag distance from the press point; the old
                         // bounds are repainted so the area it leaves behind is redrawn.
                         tempTextForm.Size = new Size(e.X - this.pointMouseDown.X, e.Y - this.pointMouseDown.Y);
-                        this.Invalidate(temp);
+                        this.Invalidate(oldBounds);
                         break;
                     //橡皮檫
                     case OrderName.Eraser:
@@ -696,7 +693,7 @@ namespace SmileScreenShot
                                     this.history.RemoveAt(i);
                                     // The repainted area is grown by 5 px on every side so the
                                     // removed stroke's edges are cleared too.
-                                    Invalidate(IncreRectgle(rect, 5, 5));
+                                    Invalidate(IncreaseRectangle(rect, 5, 5));
                                 }
                             }
                             else if (his.Name == OrderName.Ellipse)
@@ -705,7 +702,7 @@ namespace SmileScreenShot
                                 {
                                     Rectangle rect = ((EllipseHistory)his.Data).Ellipse;
                                     this.history.RemoveAt(i);
-                                    Invalidate(IncreRectgle(rect, 5, 5));
+                                    Invalidate(IncreaseRectangle(rect, 5, 5));
                                 }
                             }
                             else if (his.Name == OrderName.Path)
@@ -714,7 +711,7 @@ namespace SmileScreenShot
                                 {
                                     RectangleF rectf = ((PathHistory)his.Data).Path.GetBounds();
                                     this.history.RemoveAt(i);
-                                    Invalidate(IncreRectgle(Rectangle.Round(rectf), 5, 5));
+                                    Invalidate(IncreaseRectangle(Rectangle.Round(rectf), 5, 5));
                                 }
                             }
                             else if (his.Name == OrderName.Text)
@@ -728,7 +725,7 @@ namespace SmileScreenShot
                                 if (textRect.Contains(e.Location))
                                 {
                                     this.history.RemoveAt(i);
-                                    Invalidate(IncreRectgle(Rectangle.Round(textRect), 5, 5));
+                                    Invalidate(IncreaseRectangle(Rectangle.Round(textRect), 5, 5));
                                 }
                             }
                             else if (his.Name == OrderName.Line)
@@ -742,7 +739,7 @@ namespace SmileScreenShot
                                     //矩形略小了点
                                     RectangleF rectf = line.GetBounds();
                                     this.history.RemoveAt(i);
-                                    Invalidate(IncreRectgle(Rectangle.Round(rectf), 5, 5));
+                                    Invalidate(IncreaseRectangle(Rectangle.Round(rectf), 5, 5));
                                 }
                                 else
                                 {
@@ -758,7 +755,7 @@ namespace SmileScreenShot
                                     //矩形略小了点
                                     RectangleF rectf = line.GetBounds();
                                     this.history.RemoveAt(i);
-                                    Invalidate(IncreRectgle(Rectangle.Round(rectf), 5, 5));
+                                    Invalidate(IncreaseRectangle(Rectangle.Round(rectf), 5, 5));
                                 }
                                 else
                                 {
@@ -1025,13 +1022,12 @@ namespace SmileScreenShot
             }
         }
 
-        //压缩图片质量函数
+        //按 MIME 类型查找图片编码器
         private ImageCodecInfo GetCodecInfo(String mimeType)
         {
             // Returns the first encoder whose MimeType equals the argument in lower case, with
             // "image/jpg" read as "image/jpeg", or null when none does.
-            ImageCodecInfo[] CodecInfoInformation = ImageCodecInfo.GetImageEncoders();
-            foreach (ImageCodecInfo ici in CodecInfoInformation)
+            foreach (ImageCodecInfo ici in ImageCodecInfo.GetImageEncoders())
             {
                 if (ici.MimeType == mimeType.ToLowerInvariant().Replace("/jpg", "/jpeg"))
                     return ici;
@@ -1245,7 +1241,7 @@ namespace SmileScreenShot
         }
         #endregion
         //根据矩形和增量值得到一个增加了值的矩形
-        public Rectangle IncreRectgle(Rectangle rect, int x, int y)
+        public Rectangle IncreaseRectangle(Rectangle rect, int x, int y)
         {
             // Grows the rectangle by x on the left and right and by y on the top and bottom:
             // (10,10,20,20) with 5,5 gives (5,5,30,30).
