@@ -290,7 +290,7 @@ namespace SmileBook
         /// <summary>
         /// 记录查找的起点
         /// </summary>
-        private int myint = -1;
+        private int findIndex = -1;
         public override string Text
         {
             get
@@ -317,43 +317,43 @@ namespace SmileBook
             {
                 richTextBox1.Rtf = value;
                 // Mono's rich text box raises no TextChanged for new Rtf, so the numbers are set here.
-                updalbNumber();
+                UpdateLineNumbers();
             }
         }
-        private int _currentLine = 0;
-        public int CurrentLine
+        private int _lastVisibleCharIndex = 0;
+        public int LastVisibleCharIndex
         {
-            get { return _currentLine; }
-            set { _currentLine = value; }
+            get { return _lastVisibleCharIndex; }
+            set { _lastVisibleCharIndex = value; }
         }
 
         /// <summary>
         /// Repeated calls with the same word step through the matches. A new word restarts from the
-        /// top. After the last match myint returns to -1, so the next call starts over.
+        /// top. After the last match findIndex returns to -1, so the next call starts over.
         /// </summary>
         public void FindWord(string word)
         {
             if (findword != word)
             {
                 findword = word;
-                myint = -1;
+                findIndex = -1;
             }
-            if (myint == -1)
+            if (findIndex == -1)
             {
                 // Focuses the box so the selected match is shown.
                 richTextBox1.Select();
-                myint = richTextBox1.Find(word);
-                if (myint != -1)
+                findIndex = richTextBox1.Find(word);
+                if (findIndex != -1)
                 {
-                    richTextBox1.Select(myint, word.Length);
+                    richTextBox1.Select(findIndex, word.Length);
                 }
             }
             else
             {
-                myint = richTextBox1.Find(word, myint + 1, RichTextBoxFinds.None);
-                if (myint != -1)
+                findIndex = richTextBox1.Find(word, findIndex + 1, RichTextBoxFinds.None);
+                if (findIndex != -1)
                 {
-                    richTextBox1.Select(myint, word.Length);
+                    richTextBox1.Select(findIndex, word.Length);
                 }
                 else
                 {
@@ -361,7 +361,7 @@ namespace SmileBook
                 }
             }
         }
-        private void updalbNumber()
+        private void UpdateLineNumbers()
         {
             lbNumber.Size = new System.Drawing.Size(lbNumber.Size.Width, richTextBox1.Size.Height);
             lbNumber.LineDistance = richTextBox1.Font.Height - lbNumber.Font.Height + 2.5f;
@@ -375,13 +375,9 @@ namespace SmileBook
             int end = richTextBox1.GetCharIndexFromPosition(pTopLeft);
             int endRow = richTextBox1.GetLineFromCharIndex(end);
 
-            int i = richTextBox1.SelectionStart;
-            int nRow = richTextBox1.GetLineFromCharIndex(i);//当前行号
-
-            pTopLeft = richTextBox1.GetPositionFromCharIndex(end);
-            // _currentLine holds the last visible character index from the previous call, so the
-            // numbers are rebuilt only when that index changes.
-            if (end > this._currentLine || end < this._currentLine)
+            // _lastVisibleCharIndex holds the last visible character index from the previous call,
+            // so the numbers are rebuilt only when that index changes.
+            if (end > this._lastVisibleCharIndex || end < this._lastVisibleCharIndex)
             {
                 lbNumber.Text = "";
                 // One extra number covers a partly visible bottom row. Numbers wrap every 10000
@@ -389,21 +385,21 @@ namespace SmileBook
                 for (int j = startRow; j <= endRow + 1; j++)
                 {
                     int x = j % 10000;
-                    lbNumber.Text += (x + 1) + ((x < 10) ? "   " : ((x < 100) ? "  " : ((x < 1000) ? " " : ""))); ;
+                    lbNumber.Text += (x + 1) + ((x < 10) ? "   " : ((x < 100) ? "  " : ((x < 1000) ? " " : "")));
                 }
             }
-            _currentLine = end;
+            _lastVisibleCharIndex = end;
         }
         private void richTextBox1_TextChanged(object sender, System.EventArgs e)
         {
-            updalbNumber();
+            UpdateLineNumbers();
         }
         private void richTextBox1_VScroll(object sender, System.EventArgs e)
         {
             // Moves the number column to the Y of the first visible character plus 2, so it
             // follows the text when only part of a line has scrolled.
             lbNumber.Location = new System.Drawing.Point(0, richTextBox1.GetPositionFromCharIndex(richTextBox1.GetCharIndexFromPosition(new System.Drawing.Point(15, 5))).Y + 2);
-            updalbNumber();
+            UpdateLineNumbers();
         }
         private void richTextBox1_Resize(object sender, System.EventArgs e)
         {
@@ -412,7 +408,7 @@ namespace SmileBook
         }
         private void richTextBox1_FontChanged(object sender, System.EventArgs e)
         {
-            updalbNumber();
+            UpdateLineNumbers();
             richTextBox1_VScroll(null, null);
         }
 
@@ -440,7 +436,7 @@ namespace SmileBook
         }
 
         /// <summary>
-        /// 在关键词处添加dodgerboule蓝色
+        /// 在关键词处添加DodgerBlue蓝色
         /// </summary>
         /// <param name="rtb"></param>
         public static void Display_DodgerBlue(RichTextBox rtb)
@@ -565,8 +561,8 @@ namespace SmileBook
         /// <param name="rtb"></param>
         public static void Display_Red(RichTextBox rtb)
         {
-            // Matches a single-quoted run on one line, since '.' in the lookbehind does not cross
-            // a newline.
+            // Matches a single-quoted run with no "--" before it on the same line ('.' in the
+            // lookbehind does not cross a newline); the run itself may span lines.
             Regex rex = new Regex("(?<!--.*?)'((?![^']*?(\\*/|/\\*))[^'])*'");
             Match mat = rex.Match(rtb.Text.ToLower());
             while (mat.Success)

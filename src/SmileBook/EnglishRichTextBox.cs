@@ -10,7 +10,7 @@ namespace SmileBook
     {
         private static string _connectionString = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=|DataDirectory|\\AppData\\SmileEnglish.CAB;Jet OLEDB:Database Password=<DB_PASSWORD>;";
         private string findword = "";
-        private int myint = -1;
+        private int findIndex = -1;
 
         OleDbConnection conn = new OleDbConnection(_connectionString);
         private bool cancle;
@@ -208,25 +208,25 @@ namespace SmileBook
         public void FindWord(string word)
         {
             // A new search word restarts from the top. Repeating the same word continues after the
-            // last hit. After a miss, myint is -1, so the next call starts over.
+            // last hit. After a miss, findIndex is -1, so the next call starts over.
             if (findword != word)
             {
                 findword = word;
-                myint = -1;
+                findIndex = -1;
             }
-            if (myint == -1)
+            if (findIndex == -1)
             {
                 richTextBox1.Select();
-                myint = richTextBox1.Find(word);
-                if (myint != -1)
-                    richTextBox1.Select(myint, word.Length);
+                findIndex = richTextBox1.Find(word);
+                if (findIndex != -1)
+                    richTextBox1.Select(findIndex, word.Length);
             }
             else
             {
-                myint = richTextBox1.Find(word, myint + 1, RichTextBoxFinds.None);
-                if (myint != -1)
+                findIndex = richTextBox1.Find(word, findIndex + 1, RichTextBoxFinds.None);
+                if (findIndex != -1)
                 {
-                    richTextBox1.Select(myint, word.Length);
+                    richTextBox1.Select(findIndex, word.Length);
                 }
                 else
                 {
@@ -444,8 +444,7 @@ namespace SmileBook
 
             if (previewWord.Visible && previewWord.SelectedItems.Count > 0)
             {
-                string sms = Translator(previewWord.SelectedItems[0].Text);
-                toolTip1.Show(sms, previewWord, previewWord.Width, previewWord.SelectedItems[0].Index * 17);
+                toolTip1.Show(Translator(previewWord.SelectedItems[0].Text), previewWord, previewWord.Width, previewWord.SelectedItems[0].Index * 17);
             }
         }
         private void richTextBox1_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
