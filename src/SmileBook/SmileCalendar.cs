@@ -33,8 +33,8 @@ namespace SmileBook
 
         void SmileCalendar_SizeChanged(object sender, EventArgs e)
         {
-            // Right to left: button, month box, year box, each 10 pixels from the edge with its
-            // bottom on the weekday bar. RowHeight is still zero before the first paint.
+            // Right to left from 10 pixels inside the right edge: button, month box, year box, each
+            // with its bottom on the weekday bar. RowHeight is still zero before the first paint.
             button1.Location = new Point(this.Width - 10 - button1.Width, (int)RowHeight * 3 - button1.Height);
             comboBox1.Location = new Point(this.Width - 10 - button1.Width - comboBox1.Width, (int)RowHeight * 3 - comboBox1.Height);
             comboBox2.Location = new Point(this.Width - 10 - button1.Width - comboBox1.Width - comboBox2.Width, (int)RowHeight * 3 - comboBox2.Height);
@@ -118,18 +118,18 @@ namespace SmileBook
                     // PaintNormalCell reuse it, so they depend on OnPaint having run.
                     stringFormat.Alignment = StringAlignment.Center;
                     stringFormat.LineAlignment = StringAlignment.Center;                    
-                    string [] ss = {"日","一","二","三","四","五","六"};
-                    string[] si = { "Sun", "Mon", "Tue", "Wed", "Thu", "Fri", "Sat" };
+                    string[] chineseWeekDays = {"日","一","二","三","四","五","六"};
+                    string[] englishWeekDays = { "Sun", "Mon", "Tue", "Wed", "Thu", "Fri", "Sat" };
                     for (int i = 0; i < 7; i++)
                     {
                         if (WeekInEnglish)
                         {
-                            g.DrawString(si[i], WeekFont, Brushes.WhiteSmoke, new RectangleF(Width * i / 7f, Height * 0.3f, Width / 7f, Height * 0.1f), stringFormat);
+                            g.DrawString(englishWeekDays[i], WeekFont, Brushes.WhiteSmoke, new RectangleF(Width * i / 7f, Height * 0.3f, Width / 7f, Height * 0.1f), stringFormat);
                              
                         }
                         else
                         {
-                            g.DrawString(ss[i], WeekFont, Brushes.WhiteSmoke, new RectangleF(Width * i / 7f, Height * 0.3f, Width / 7f, Height * 0.1f), stringFormat);
+                            g.DrawString(chineseWeekDays[i], WeekFont, Brushes.WhiteSmoke, new RectangleF(Width * i / 7f, Height * 0.3f, Width / 7f, Height * 0.1f), stringFormat);
                         }
                     }
 
@@ -137,18 +137,18 @@ namespace SmileBook
                     /*end*/
                     /*内容*/
                     int dayInMonth = DateTime.DaysInMonth(ShowTime.Year, ShowTime.Month);
-                    int fristDay = (int)new DateTime(ShowTime.Year, ShowTime.Month, 1).DayOfWeek;
-                    int column = 0, row = 0,num=0;
+                    int firstDay = (int)new DateTime(ShowTime.Year, ShowTime.Month, 1).DayOfWeek;
+                    int column = 0, row = 0,cellIndex=0;
                     ChineseCalendarInfo cci;
                     for (int i = 1; i <= dayInMonth; i++)
                     {
                         cci = new ChineseCalendarInfo(new DateTime(ShowTime.Year, ShowTime.Month, i));
-                        //当前日期
-                        num = i + fristDay - 1;
+                        //当前日期所在的格
+                        cellIndex = i + firstDay - 1;
                         //当列
-                        column = num % 7;
+                        column = cellIndex % 7;
                         //当行
-                        row = num / 7;
+                        row = cellIndex / 7;
                         //画数字
                         g.DrawString(i.ToString(), this.Font, Brushes.Gray, new RectangleF(ColumnWidth * column, RowHeight * (row + 4), ColumnWidth, RowHeight), stringFormat);
                         //画农历
@@ -261,7 +261,7 @@ namespace SmileBook
             {
                 if (e.Y > RowHeight * 3 - 40 && e.Y < RowHeight * 3)
                 {
-                    // Placed 60 pixels further left and 3 pixels lower than in SizeChanged.
+                    // Placed 50 pixels further left and 3 pixels lower than in SizeChanged.
                     button1.Location = new Point(Width - 60 - button1.Width, (int)RowHeight * 3 - button1.Height + 3);
                     comboBox1.Location = new Point(Width - 60 - button1.Width - comboBox1.Width, (int)RowHeight * 3 - comboBox1.Height + 3);
                     comboBox2.Location = new Point(Width - 60 - button1.Width - comboBox1.Width- comboBox2.Width, (int)RowHeight * 3 - comboBox2.Height + 3);

@@ -196,21 +196,21 @@ namespace SmileBook
                         {
                             if (e.Node.SelectedImageIndex >= 0)
                             {
-                                g.DrawImage((Image)this.ImageList.Images[e.Node.SelectedImageIndex], Indent * e.Node.Level + AllNodeIndent, 3);
+                                g.DrawImage(this.ImageList.Images[e.Node.SelectedImageIndex], Indent * e.Node.Level + AllNodeIndent, 3);
                             }
                             else if (e.Node.SelectedImageKey != null && e.Node.SelectedImageKey != "")
                             {
-                                g.DrawImage((Image)this.ImageList.Images[e.Node.SelectedImageKey], Indent * e.Node.Level + AllNodeIndent, 3);
+                                g.DrawImage(this.ImageList.Images[e.Node.SelectedImageKey], Indent * e.Node.Level + AllNodeIndent, 3);
                             }
                         }
                     }
                     else
                     {
-                        Point pp = this.PointToClient(System.Windows.Forms.Control.MousePosition);
+                        Point mouse = this.PointToClient(System.Windows.Forms.Control.MousePosition);
                         // Hover is shown only when the cursor lies strictly inside the node bounds
                         // and the left button is not held; while pressing, the normal skin is
                         // drawn instead.
-                        if (pp.X > e.Bounds.X && pp.X < (e.Bounds.X + e.Bounds.Width) && pp.Y > e.Bounds.Y && pp.Y < (e.Bounds.Y + e.Bounds.Height) && System.Windows.Forms.Control.MouseButtons != MouseButtons.Left)//显示悬浮状态
+                        if (mouse.X > e.Bounds.X && mouse.X < (e.Bounds.X + e.Bounds.Width) && mouse.Y > e.Bounds.Y && mouse.Y < (e.Bounds.Y + e.Bounds.Height) && System.Windows.Forms.Control.MouseButtons != MouseButtons.Left)//显示悬浮状态
                         {
                             //底色
                             g.DrawImage(Properties.Resources.TreeViewMouseOnLeft, 4, 0);
@@ -235,11 +235,11 @@ namespace SmileBook
                                 {
                                     if (e.Node.ImageIndex >= 0)
                                     {
-                                        g.DrawImage((Image)this.ImageList.Images[e.Node.ImageIndex], Indent * e.Node.Level + AllNodeIndent, 3);
+                                        g.DrawImage(this.ImageList.Images[e.Node.ImageIndex], Indent * e.Node.Level + AllNodeIndent, 3);
                                     }
                                     else if (e.Node.ImageKey != null && e.Node.ImageKey != "")
                                     {
-                                        g.DrawImage((Image)this.ImageList.Images[e.Node.ImageKey], Indent * e.Node.Level + AllNodeIndent, 3);
+                                        g.DrawImage(this.ImageList.Images[e.Node.ImageKey], Indent * e.Node.Level + AllNodeIndent, 3);
                                     }
                                 }
                             }
@@ -261,11 +261,11 @@ namespace SmileBook
                                 {
                                     if (e.Node.ImageIndex >= 0)
                                     {
-                                        g.DrawImage((Image)this.ImageList.Images[e.Node.ImageIndex], Indent * e.Node.Level + AllNodeIndent, 3);
+                                        g.DrawImage(this.ImageList.Images[e.Node.ImageIndex], Indent * e.Node.Level + AllNodeIndent, 3);
                                     }
                                     else if (e.Node.ImageKey != null && e.Node.ImageKey != "")
                                     {
-                                        g.DrawImage((Image)this.ImageList.Images[e.Node.ImageKey], Indent * e.Node.Level + AllNodeIndent, 3);
+                                        g.DrawImage(this.ImageList.Images[e.Node.ImageKey], Indent * e.Node.Level + AllNodeIndent, 3);
                                     }
                                 }
                             }
@@ -310,11 +310,11 @@ namespace SmileBook
                     {
                         if (LastMouseOnNode.ImageIndex >= 0)
                         {
-                            g.DrawImage((Image)this.ImageList.Images[LastMouseOnNode.ImageIndex], Indent * LastMouseOnNode.Level + AllNodeIndent, LastMouseOnNode.Bounds.Y + 3);
+                            g.DrawImage(this.ImageList.Images[LastMouseOnNode.ImageIndex], Indent * LastMouseOnNode.Level + AllNodeIndent, LastMouseOnNode.Bounds.Y + 3);
                         }
                         else if (LastMouseOnNode.ImageKey != null && LastMouseOnNode.ImageKey != "")
                         {
-                            g.DrawImage((Image)this.ImageList.Images[LastMouseOnNode.ImageKey], Indent * LastMouseOnNode.Level + AllNodeIndent, LastMouseOnNode.Bounds.Y + 3);
+                            g.DrawImage(this.ImageList.Images[LastMouseOnNode.ImageKey], Indent * LastMouseOnNode.Level + AllNodeIndent, LastMouseOnNode.Bounds.Y + 3);
                         }
                     }
                 }
@@ -339,11 +339,11 @@ namespace SmileBook
                     {
                         if (MouseNode.ImageIndex >= 0)
                         {
-                            g.DrawImage((Image)this.ImageList.Images[MouseNode.ImageIndex], Indent * MouseNode.Level + AllNodeIndent, MouseNode.Bounds.Y + 3);
+                            g.DrawImage(this.ImageList.Images[MouseNode.ImageIndex], Indent * MouseNode.Level + AllNodeIndent, MouseNode.Bounds.Y + 3);
                         }
                         else if (MouseNode.ImageKey != null && MouseNode.ImageKey != "")
                         {
-                            g.DrawImage((Image)this.ImageList.Images[MouseNode.ImageKey], Indent * MouseNode.Level + AllNodeIndent, MouseNode.Bounds.Y + 3);
+                            g.DrawImage(this.ImageList.Images[MouseNode.ImageKey], Indent * MouseNode.Level + AllNodeIndent, MouseNode.Bounds.Y + 3);
                         }
                     }
                 }
@@ -433,11 +433,11 @@ namespace SmileBook
                     {
                         if (LastMouseOnNode.ImageIndex >= 0)
                         {
-                            g.DrawImage((Image)this.ImageList.Images[LastMouseOnNode.ImageIndex], Indent * LastMouseOnNode.Level + AllNodeIndent, LastMouseOnNode.Bounds.Y + 3);
+                            g.DrawImage(this.ImageList.Images[LastMouseOnNode.ImageIndex], Indent * LastMouseOnNode.Level + AllNodeIndent, LastMouseOnNode.Bounds.Y + 3);
                         }
                         else if (LastMouseOnNode.ImageKey != null && LastMouseOnNode.ImageKey != "")
                         {
-                            g.DrawImage((Image)this.ImageList.Images[LastMouseOnNode.ImageKey], Indent * LastMouseOnNode.Level + AllNodeIndent, LastMouseOnNode.Bounds.Y + 3);
+                            g.DrawImage(this.ImageList.Images[LastMouseOnNode.ImageKey], Indent * LastMouseOnNode.Level + AllNodeIndent, LastMouseOnNode.Bounds.Y + 3);
                         }
                     }
                 }
@@ -475,11 +475,11 @@ namespace SmileBook
                     {
                         if (MouseNode.ImageIndex >= 0)
                         {
-                            g.DrawImage((Image)this.ImageList.Images[MouseNode.ImageIndex], Indent * MouseNode.Level + AllNodeIndent, MouseNode.Bounds.Y + 3);
+                            g.DrawImage(this.ImageList.Images[MouseNode.ImageIndex], Indent * MouseNode.Level + AllNodeIndent, MouseNode.Bounds.Y + 3);
                         }
                         else if (MouseNode.ImageKey != null && MouseNode.ImageKey != "")
                         {
-                            g.DrawImage((Image)this.ImageList.Images[MouseNode.ImageKey], Indent * MouseNode.Level + AllNodeIndent, MouseNode.Bounds.Y + 3);
+                            g.DrawImage(this.ImageList.Images[MouseNode.ImageKey], Indent * MouseNode.Level + AllNodeIndent, MouseNode.Bounds.Y + 3);
                         }
                     }
                 }
