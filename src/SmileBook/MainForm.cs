@@ -61,15 +61,15 @@ namespace SmileBook
         /// <summary>
         /// Length of the SearchHistory array.
         /// </summary>
-        private const int HistroyCount = 20;
+        private const int HistoryCount = 20;
 
         string decytext = "";
         private bool isReadOK = false;
         private bool isRtf2Html = false;
-        private System.Threading.Thread th1;
+        private System.Threading.Thread exportThread;
 
         string ChmFileName;
-        string[] SearchHistory = new string[HistroyCount];
+        string[] SearchHistory = new string[HistoryCount];
 
         private string selectName = "";
 
@@ -127,9 +127,8 @@ namespace SmileBook
         }
 
         /// <summary>
-        /// Get/set ToolsVisible.
+        /// Shows or hides the formatting toolbar.
         /// </summary>
-        /// <value>The tools visible.</value>
         public bool ToolsVisible
         {
             set
@@ -760,18 +759,18 @@ namespace SmileBook
         }
 
         /// <summary>
-        /// 依据数据库中的WordTable定位文档
+        /// 依据数据库中的节点表定位文档
         /// </summary>//
-        /// <param name="clickNodeName">WordTable节点名</param>
+        /// <param name="clickNodeName">节点名</param>
         public void ShowDocument(string clickNodeName)
         {
             // Walks up the father links from the given node, pushing each ancestor, until it
             // reaches a row whose father is itself (a book root) or the top of the stack is "1".
             // For a document C in folder B in book A, the stack ends as A, B, C with A on top.
-            Stack<string> StackNDName = new Stack<string>();
+            Stack<string> nodeNames = new Stack<string>();
             string cmdText = "";
             string strNodeName = clickNodeName;
-            StackNDName.Push(strNodeName);
+            nodeNames.Push(strNodeName);
 
             DataTable sDB;
             do
@@ -788,7 +787,7 @@ namespace SmileBook
                     }
                     else
                     {
-                        StackNDName.Push(sDB.Rows[0][0].ToString());
+                        nodeNames.Push(sDB.Rows[0][0].ToString());
                         strNodeName = sDB.Rows[0][0].ToString();
                     }
                 }
@@ -797,15 +796,15 @@ namespace SmileBook
                     MessageBox.Show("初始化节点失败！");
                     break;
                 }
-            } while (StackNDName.Peek() != "1");
+            } while (nodeNames.Peek() != "1");
             // Pops from the root downwards. Each level is initialised before its child is looked
             // up by key, because collapsed branches may not have their child nodes built yet.
-            TreeNode tn = smileTreeView1.Nodes[StackNDName.Pop()];
+            TreeNode tn = smileTreeView1.Nodes[nodeNames.Pop()];
 
-            while (StackNDName.Count > 0)
+            while (nodeNames.Count > 0)
             {
                 InitialTreeNode(tn, 1);
-                tn = tn.Nodes[StackNDName.Pop()];
+                tn = tn.Nodes[nodeNames.Pop()];
             }
             InitialTreeNode(tn, 1);
             tn.EnsureVisible();
@@ -1012,32 +1011,29 @@ namespace SmileBook
         private void 导出电子书ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //打开注册表数据库，得到桌面目录
-            Microsoft.Win32.RegistryKey root;
-
-            root = OpenRegistryPath(Microsoft.Win32.Registry.CurrentUser, "/software/microsoft/windows/currentversion/explorer/shell folders");
+            Microsoft.Win32.RegistryKey root = OpenRegistryPath(Microsoft.Win32.Registry.CurrentUser, "/software/microsoft/windows/currentversion/explorer/shell folders");
 
             SaveFileDialog op = new SaveFileDialog();
-            op.InitialDirectory = root.GetValue("Desktop").ToString(); //my doc path;
+            op.InitialDirectory = root.GetValue("Desktop").ToString(); //桌面目录
             op.Filter = "电子书(*.chm)|*.chm";
             op.FileName = "Smile电子书";
             if (op.ShowDialog() == DialogResult.OK)
             {
                 ChmFileName = op.FileName;
                 selectName = smileTreeView1.SelectedNode.Name;
-                string deskPath = root.GetValue("Desktop").ToString();
                 loadform = new loadingForm("正在准备…");
                 loadform.FormClosing += new FormClosingEventHandler(loadform_FormClosing);
 
 
-                th1 = new System.Threading.Thread(new System.Threading.ThreadStart(this.readHtml));
+                exportThread = new System.Threading.Thread(new System.Threading.ThreadStart(this.readHtml));
                 // The worker never touches controls. Every 500 ms the timer copies its state into
                 // the progress form on the UI thread.
                 timer2.Enabled = true;
                 timer2.Start();
                 // The apartment state must be set before Start, because it cannot be changed once
                 // the thread runs.
-                th1.SetApartmentState(System.Threading.ApartmentState.STA);
-                th1.Start();
+                exportThread.SetApartmentState(System.Threading.ApartmentState.STA);
+                exportThread.Start();
                 // Blocks until timer2 closes the form after isReadOK, or until the user closes it.
                 loadform.ShowDialog(this);
                 CHMFileCount = 0;
@@ -1050,7 +1046,7 @@ namespace SmileBook
         /// </summary>
         private void loadform_FormClosing(object sender, FormClosingEventArgs e)
         {
-            th1.Abort();
+            exportThread.Abort();
             compiling = false;
         }
 
@@ -1067,13 +1063,13 @@ namespace SmileBook
             // The worker thread opens its own connection instead of using myDBO.Connecting, which
             // the UI thread keeps using.
             // It is closed also when the thread is aborted or a write fails.
-            using (OleDbConnection sDB = new OleDbConnection(myDBO.connectionString))
+            using (OleDbConnection conn = new OleDbConnection(myDBO.connectionString))
             {
-                sDB.Open();
+                conn.Open();
                 // The outputing and compiling flags are raised in this order, and timer2 reads them
                 // to choose the progress text.
                 this.outputing = true;
-                this.outputHtml(selectName, sDB, outputPath);
+                this.outputHtml(selectName, conn, outputPath);
             }
             string path = Path.Combine(Application.StartupPath, "AppData\\CHM");
             ChmFile = new HtmlToChmClass(outputPath, ChmFileName, path);
@@ -1123,7 +1119,7 @@ namespace SmileBook
                 // Characters that are awkward in file names or help-file paths are swapped for
                 // full-width forms. For example, "C#/C++" becomes "C＃／C＋＋.html". Replacing "."
                 // leaves ".html" as the only dot in the name.
-                string fileName = sDB.Rows[0][0].ToString().Replace("#", "＃").Replace("+", "＋").Replace(" ", " ").Replace("?", "？").Replace("%", "％").Replace("/", "／").Replace("&", "＆").Replace("=", "＝").Replace(".", "．").Replace(":", "：") + ".html";
+                string fileName = sDB.Rows[0][0].ToString().Replace("#", "＃").Replace("+", "＋").Replace("?", "？").Replace("%", "％").Replace("/", "／").Replace("&", "＆").Replace("=", "＝").Replace(".", "．").Replace(":", "：") + ".html";
                 if ((sDB.Rows[0][2].ToString() != "Book") && (sDB.Rows[0][2].ToString() != "Folder"))
                 {
                     int i = 1;
@@ -1152,10 +1148,6 @@ namespace SmileBook
                     else
                     {
                         writeContent = sDB.Rows[0][1].ToString();
-                        if (writeContent == string.Empty)
-                        {
-                            writeContent = "";
-                        }
                     }
 
                     // Writing a single element writes the content followed by one line break.
@@ -1236,7 +1228,6 @@ namespace SmileBook
         {
             // Only Document, Internet and SearchDatabaseResult are shown. Other page types return
             // before any history is written.
-            HistoryData historyData;
             switch (pageType)
             {
                 case PageType.Document:
@@ -1254,8 +1245,7 @@ namespace SmileBook
             // Back and forward pass false, so moving through history never adds new entries.
             if (WriteHistory)
             {
-                historyData = new HistoryData(pageType, arg);
-                Kernel.CreateHistory(historyData);
+                Kernel.CreateHistory(new HistoryData(pageType, arg));
                 this.UpdateButton();
             }
         }
@@ -1332,18 +1322,18 @@ namespace SmileBook
         }
 
         /// <summary>
-        /// 显示搜索 WordTable 后的结果
+        /// 显示搜索节点表后的结果
         /// </summary>
         /// <param name="keyWord">搜索关键字</param>
         public void ShowSearchList(string keyWord)
         {
-            string MatchedWord = "SELECT [name],[text] as documentName,[modifytime] as ModifyTime FROM [node] where type<>'Book' AND type<>'Folder' And ([document] LIKE ? OR [text] LIKE ?)";
+            string cmdText = "SELECT [name],[text] as documentName,[modifytime] as ModifyTime FROM [node] where type<>'Book' AND type<>'Folder' And ([document] LIKE ? OR [text] LIKE ?)";
             DataTable MatchedDT = new DataTable();
 
             try
             {
                 using (OleDbConnection conn = new OleDbConnection(myDBO.connectionString))
-                using (OleDbDataAdapter adapter = new OleDbDataAdapter(MatchedWord, conn))
+                using (OleDbDataAdapter adapter = new OleDbDataAdapter(cmdText, conn))
                 {
                     // OLE DB parameters are positional, so the same pattern is added twice, once
                     // for each "?", in order. Book and Folder rows are excluded from the results.
@@ -1459,10 +1449,9 @@ namespace SmileBook
 
         private void mutiWebbrowser1_AfterSelectedTabPageChanged(object sender, EventArgs e)
         {
-            // Both tab prefixes, "TabPage" and "NonNode", are 7 characters long. For a web tab
-            // this therefore yields the URL rather than a node name.
-            string NName = sender.ToString().Substring(7);
-            smileTreeView1.ShowNodeName = NName;
+            // The tab prefixes "TabPage", "NonNode" and "Search:" are all 7 characters long. For a
+            // web tab this therefore yields the URL rather than a node name.
+            smileTreeView1.ShowNodeName = sender.ToString().Substring(7);
         }
 
         /// <summary>
