@@ -21,11 +21,11 @@ namespace SmileBook
 		}
 		public string GetAction(string name,string password)
 		{
-			string temp1 = name.Substring(name.IndexOf("@")+1);
+			string domain = name.Substring(name.IndexOf("@")+1);
 			string url = "";
 			string login = Uri.EscapeDataString(name ?? "");
 			string passwd = Uri.EscapeDataString(password ?? "");
-			switch(temp1)
+			switch(domain)
 			{
 				case "yahoo.com":
 					url = "https://login.yahoo.com/config/login?.intl=cn&.done=http://us.mg2.mail.yahoo.com/dc/launch?.gx=1&.rand=dflqamvghuvuv&.src=ym&.challenge=yVKxUyefFQjwZchwnEAp_8fZrWd5&login="+login+"&passwd="+passwd;

@@ -111,7 +111,6 @@ namespace SmileBook
             {
                 string enPassWord = SecurityClass.EnMd5(this.textBox1.Text).Substring(0, 8);
                 Kernel.DeCypherDocumentText = SecurityClass.DecryptDES(document, enPassWord).Replace("#SmileBookASP#", Application.StartupPath);
-                MainForm tag = (MainForm)this.Tag;
                 if (Kernel.DeCypherDocumentText != "Decrypt Failed!")
                 {
                     this.textBox1.Text = "";
@@ -138,7 +137,6 @@ namespace SmileBook
             else
             {
                 string enPassWord = SecurityClass.EnMd5(this.textBox1.Text).Substring(0, 8);
-                MainForm tag = (MainForm)this.Tag;
                 Kernel.DeCypherDocumentText = SecurityClass.DecryptDES(document, enPassWord).Replace("#SmileBookASP#", Application.StartupPath);
                 if (Kernel.DeCypherDocumentText != "Decrypt Failed!")
                 {

@@ -253,9 +253,9 @@ namespace SmileBook
 		{
 			get
 			{
-				// OnceView is never written to the database by the setter. Each read re-reads the
-				// stored level, keeps it in the field and still reports OnceView, so the view-once
-				// state lasts only for this object.
+				// OnceView is never written to the database by the setter. The first read after it
+				// is set re-reads the stored level into the field and still reports OnceView; later
+				// reads return the stored level, so the view-once state lasts for one read.
 				if(this.protectedType==ProtectedType.OnceView)
 				{
 					string sql="Select [protectedtype] from [node] where [name]='"+SqlText(Name)+"'";
@@ -392,9 +392,9 @@ namespace SmileBook
 			}
 			set
 			{
-				// Only ids where id % 3 == 1 are stored. Following the idx*3 scheme these are the
-				// closed icons, for example 4 = 1*3+1. Any other value, including -1 from a failed
-				// parse, leaves the stored id unchanged.
+				// Only ids where id % 3 == 1 are stored: the plain icons of the tree's image list
+				// (1 book, 4 folder, 7 document), each followed by its selected and open-tab icons.
+				// Any other value, such as 0 from a failed parse, leaves the stored id unchanged.
 				if(value % 3 == 1)
 				{
 					string sql="Update [node] Set [iconid]="+value+" Where [name]='"+SqlText(Name)+"'";
@@ -463,7 +463,7 @@ namespace SmileBook
                 // in Kernel.Documents are registered there.
                 string sql = "Select [name],[text],[type],[iconid],[protectedtype],[father],[bookmark],[letterpaper] FROM [node] Where  [father]='" + SqlText(Name) + "' and [name] <> [father] ";
 				DataTable dt=new DataTable();
-				int tmpInt=-1;
+				int parsedIconId=-1;
 				if(myDBO.Selects(myDBO.Connecting,sql,ref dt)&&dt.Rows.Count>0)
 				{
 					for(int i=0;i<dt.Rows.Count;i++)
@@ -471,10 +471,10 @@ namespace SmileBook
 						Document doc=new Document(dt.Rows[i]["name"].ToString());
 						doc.Text=dt.Rows[i]["text"].ToString();
 						doc.Type=Kernel.DocumentTypeFromString(dt.Rows[i]["type"].ToString());
-						// When the parse fails, tmpInt becomes 0, which the IconId setter ignores
+						// When the parse fails, parsedIconId becomes 0, which the IconId setter ignores
 						// because 0 % 3 != 1.
-						int.TryParse(dt.Rows[i]["iconid"].ToString(),out tmpInt);
-						doc.IconId=tmpInt;
+						int.TryParse(dt.Rows[i]["iconid"].ToString(),out parsedIconId);
+						doc.IconId=parsedIconId;
 						doc.IsEdit=false;
 						doc.IsOpen=false;
 						doc.ProtectedType=Kernel.ProtectedTypeFromString(dt.Rows[i]["protectedtype"].ToString());
@@ -518,14 +518,14 @@ namespace SmileBook
                 // Without ORDER BY, which child counts as first is left to the database.
                 string sql = "Select Top 1 [name],[text],[type],[iconid],[protectedtype],[father],[bookmark],[letterpaper] FROM [node] Where  [father] ='"+SqlText(Name)+"' and [father]<> [name] ";
                 DataTable dt = new DataTable();
-                int tmpInt = -1;
+                int parsedIconId = -1;
                 if (myDBO.Selects(myDBO.Connecting, sql, ref dt) && dt.Rows.Count > 0)
                 {
                     Document doc = new Document(dt.Rows[0]["name"].ToString());
                     doc.Text = dt.Rows[0]["text"].ToString();
                     doc.Type = Kernel.DocumentTypeFromString(dt.Rows[0]["type"].ToString());
-                    int.TryParse(dt.Rows[0]["iconid"].ToString(), out tmpInt);
-                    doc.IconId = tmpInt;
+                    int.TryParse(dt.Rows[0]["iconid"].ToString(), out parsedIconId);
+                    doc.IconId = parsedIconId;
                     doc.IsEdit = false;
                     doc.IsOpen = false;
                     doc.ProtectedType = Kernel.ProtectedTypeFromString(dt.Rows[0]["protectedtype"].ToString());

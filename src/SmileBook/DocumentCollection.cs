@@ -34,11 +34,11 @@ namespace SmileBook
             {
                 // Positions follow the order of adding. Removing a document shifts later ones down
                 // by one.
-                return (Document)DocumentList[indexVSname[index].ToString()];
+                return (Document)DocumentList[indexVSname[index]];
             }
             set
             {
-                DocumentList[indexVSname[index].ToString()] = value;
+                DocumentList[indexVSname[index]] = value;
             }
         }
 

@@ -5,10 +5,8 @@ namespace SmileBook
     /// </summary>
     public enum DocumentType
     {
-        /// <summary>
-        /// Explicit values keep each member's number fixed even if members are reordered or
-        /// inserted.
-        /// </summary>
+        // Explicit values keep each member's number fixed even if members are reordered or
+        // inserted.
         TextBox = 0,
         EnglishTextBox = 1,
         CodeTextBox = 2,

@@ -25,7 +25,7 @@ namespace SmileBook
             // gives the date digits followed by 090507042.
             string newName, order;//name IS THE KEY OF A RECORD IN THE NODE TABLE,and IT IS UNIQUE
             //GENERATE name OF THE NEW FILE
-            DateTime now = DateTime.Now; newName = now.ToString("yyyyMMddHHmmssfff");
+            newName = DateTime.Now.ToString("yyyyMMddHHmmssfff");
             // "Tree" marks a top-level node. Such a node is stored with its own key as its father,
             // so a node whose father equals its name is a root.
             if (father == "Tree")//a new node's father attribute is set to its name,THEN THE TREEVIEW_CONTROL CAN RECOGNIZE TOP NODE
@@ -77,8 +77,7 @@ namespace SmileBook
 
         public static bool SetText(string nodeName,string text)
         {
-            bool result=false;
-            return result;
+            return false;
         }
 
         /// <summary>
@@ -89,34 +88,29 @@ namespace SmileBook
         /// <returns>bool</returns>
         public static bool SetStyle(string nodeName, string type)
         {
-            bool result = false;
-            return result;
+            return false;
         }
 
         public static bool SetIconIndex(string nodeName, int iconIndex)
         {
-            bool result = false;
-            return result;
+            return false;
         }
 
 
         public static bool SetPassword(string nodeName, int password)
         {
-            bool result = false;
-            return result;
+            return false;
         }
 
 
         public static bool SetBookMark(string nodeName, string bookmark)
         {
-            bool result = false;
-            return result;
+            return false;
         }
 
         public static string GetDocument(string nodeName)
         {
-            string result = "";
-            return result;
+            return "";
         }
     }
 }

@@ -39,7 +39,7 @@ namespace SmileBook
                 DocumentCollection docs = new DocumentCollection();
                 string sql = "Select [name],[text],[type],[iconid],[protectedtype],[father],[bookmark],[letterpaper] FROM [node] Where [name]=[father]";
                 DataTable dt = new DataTable();
-                int tmpInt = -1;
+                int parsedIconId = -1;
                 if (myDBO.Select(sql, ref dt))
                 {
                     for (int i = 0; i < dt.Rows.Count; i++)
@@ -47,8 +47,8 @@ namespace SmileBook
                         Document doc = new Document(dt.Rows[i]["name"].ToString());
                         doc.Text = dt.Rows[i]["text"].ToString();
                         doc.Type = DocumentTypeFromString(dt.Rows[i]["type"].ToString());
-                        int.TryParse(dt.Rows[i]["iconid"].ToString(), out tmpInt);
-                        doc.IconId = tmpInt;
+                        int.TryParse(dt.Rows[i]["iconid"].ToString(), out parsedIconId);
+                        doc.IconId = parsedIconId;
                         doc.IsEdit = false;
                         doc.IsOpen = false;
                         doc.ProtectedType = ProtectedTypeFromString(dt.Rows[i]["protectedtype"].ToString());
