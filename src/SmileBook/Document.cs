@@ -125,10 +125,8 @@ namespace SmileBook
 				// content needs no escaping. OLE DB binds parameters by position, not by the @doc
 				// name.
 				string sql="Update node SET document=@doc,modifytime=#"+System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")+"# where [name]='"+SqlText(Name)+"'";
-				using (OleDbConnection conn=new OleDbConnection(myDBO.connectionString))
 				using (OleDbCommand cmd = new OleDbCommand(sql,myDBO.Connecting))
 				{
-					conn.Open();
 					cmd.Parameters.Add(new OleDbParameter("@doc", OleDbType.LongVarChar));  
 					cmd.Parameters["@doc"].Value = value;
 					if (cmd.ExecuteNonQuery() <= 0)
