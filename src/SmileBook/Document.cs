@@ -17,12 +17,12 @@ namespace SmileBook
 		private bool isOpen = false;
 		private ProtectedType protectedType = ProtectedType.None;
 		private bool hasModified = false;
-		private string parentName = "";
+		internal string parentName = "";
 		private bool initialed = false;
 
-		private Point bookMark = Point.Empty;
+		internal Point bookMark = Point.Empty;
 		private Brush brush = Brushes.SkyBlue;
-		private string letterPaper="";
+		internal string letterPaper="";
 		private string reference="";
 		private DateTime modefiTime = DateTime.Now;
 		private DateTime browseTime = DateTime.Now;

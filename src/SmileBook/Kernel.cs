@@ -52,9 +52,9 @@ namespace SmileBook
                         doc.IsEdit = false;
                         doc.IsOpen = false;
                         doc.ProtectedType = ProtectedTypeFromString(dt.Rows[i]["protectedtype"].ToString());
-                        doc.ParentName = dt.Rows[i]["father"].ToString();
-                        doc.BookMark = BookMarkFromString(dt.Rows[i]["bookmark"].ToString());
-                        doc.LetterPaper = dt.Rows[i]["letterpaper"].ToString();
+                        doc.parentName = dt.Rows[i]["father"].ToString();
+                        doc.bookMark = BookMarkFromString(dt.Rows[i]["bookmark"].ToString());
+                        doc.letterPaper = dt.Rows[i]["letterpaper"].ToString();
                         docs.Add(doc);
                         if (!Documents.Contains(doc.Name))
                             Documents.Add(doc);
